@@ -1,0 +1,176 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Button that loads sceneToLoad after a delay once it is released.
+/// </summary>
+public class ButtonCharacterExitToMainMenu : MonoBehaviour
+{
+	public bool ItIsAnAdditiveScene;
+
+	private GUIQuadObj thisObject;
+
+	private Color thisColor;
+
+	private bool isPressed;
+
+	public int sceneToLoad = 2;
+
+	public float timeToWaitBeforeLoading = 1f;
+
+	public bool visibleOnStart = true;
+
+	private bool allowPress = true;
+
+	private bool isActive = true;
+
+	public ButtonCharacterExitToMainMenu()
+	{
+	}
+
+	private void Start()
+	{
+		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
+		this.thisColor = this.thisObject.Tint;
+		// Any visibility this call sets is then overwritten: alpha is always forced to 0.85, so
+		// visibleOnStart=false does not hide the button.
+		this.SetButtonVisible(this.visibleOnStart);
+		this.thisColor.a = 0.85f;
+		this.thisObject.SetRGBA(this.thisColor);
+	}
+
+	private void onGUIDown(TouchWrapper pTouch)
+	{
+		bool isActive = this.isActive;
+		if (isActive)
+		{
+			bool flag = this.allowPress;
+			if (flag)
+			{
+				Debug.Log(base.gameObject.name + " Began");
+				bool flag2 = !this.isPressed;
+				if (flag2)
+				{
+					this.thisColor.a = 1f;
+					this.thisObject.SetRGBA(this.thisColor);
+				}
+			}
+			this.isPressed = true;
+		}
+	}
+
+	/// <summary>
+	/// onGUIUp is a coroutine here, so the delay and load happen only if the caller runs it with
+	/// StartCoroutine.
+	/// </summary>
+	private IEnumerator onGUIUp(TouchWrapper pTouch)
+	{
+		Debug.Log("EXIT PRESSED!");
+		// The scene load below happens whether or not the button is active or presses are allowed.
+		bool isActive = this.isActive;
+		if (isActive)
+		{
+			bool flag = this.allowPress;
+			if (flag)
+			{
+				Debug.Log(base.gameObject.name + " Ended");
+				bool flag2 = this.isPressed;
+				if (flag2)
+				{
+					this.thisColor.a = 0.85f;
+					this.thisObject.SetRGBA(this.thisColor);
+				}
+			}
+			this.isPressed = false;
+		}
+		// The delay counts scaled time, so if timeScale is 0 it never ends; the timeScale reset
+		// below comes only after the wait.
+		yield return new WaitForSeconds(this.timeToWaitBeforeLoading);
+		this.allowPress = true;
+		bool itIsAnAdditiveScene = this.ItIsAnAdditiveScene;
+		if (itIsAnAdditiveScene)
+		{
+			// Resets timeScale before the load, so the new scene does not inherit pause or slow
+			// motion.
+			Time.timeScale = 1f;
+			Application.LoadLevelAdditive(this.sceneToLoad);
+		}
+		else
+		{
+			Time.timeScale = 1f;
+			Application.LoadLevel(this.sceneToLoad);
+		}
+		yield break;
+	}
+
+	public void SetButtonVisible(bool mVal)
+	{
+		bool flag = mVal;
+		if (flag)
+		{
+			bool flag2 = this.isPressed;
+			if (flag2)
+			{
+				this.thisColor.a = 1f;
+				this.thisObject.SetRGBA(this.thisColor);
+			}
+			else
+			{
+				this.thisColor.a = 0.85f;
+				this.thisObject.SetRGBA(this.thisColor);
+			}
+		}
+		else
+		{
+			this.thisColor.a = 0f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+	}
+
+	public void SetButtonBussy(bool mVal)
+	{
+		bool flag = mVal;
+		if (flag)
+		{
+			this.thisColor.a = 1f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+		else
+		{
+			this.thisColor.a = 0.85f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+	}
+
+	public bool GetIsPressed()
+	{
+		return this.isPressed;
+	}
+
+	public void SetAllowPress(bool mVal)
+	{
+		this.allowPress = mVal;
+	}
+
+	public void SetIsActive(bool mVal)
+	{
+		this.isActive = mVal;
+	}
+
+	public void AvoidAllowPress(float tmp)
+	{
+		this.allowPress = false;
+		base.StartCoroutine(this.CustomWait(tmp));
+	}
+
+	private IEnumerator CustomWait(float waitTime)
+	{
+		yield return new WaitForSeconds(waitTime);
+		this.allowPress = true;
+		yield break;
+	}
+
+	private void ResetTheGame()
+	{
+	}
+}

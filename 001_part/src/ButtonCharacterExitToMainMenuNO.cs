@@ -1,0 +1,172 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// "No" button of the exit confirmation. It closes the prompt by deactivating both yes and no
+/// objects.
+/// </summary>
+public class ButtonCharacterExitToMainMenuNO : MonoBehaviour
+{
+	public GameObject yesButton;
+
+	public GameObject noButton;
+
+	public GUIQuadObj yesButtonGui;
+
+	public GUIQuadObj noButtonGui;
+
+	private GUIQuadObj thisObject;
+
+	private Color thisColor;
+
+	private bool isPressed;
+
+	public AudioClip menuAccept;
+
+	private AudioSource audioSource;
+
+	public bool visibleOnStart = true;
+
+	private bool allowPress = true;
+
+	private bool isActive = true;
+
+	public ButtonCharacterExitToMainMenuNO()
+	{
+	}
+
+	private void Start()
+	{
+		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
+		this.thisColor = this.thisObject.Tint;
+		// Alpha is forced to 0.85 right after this call, so the visibleOnStart setting is
+		// overridden.
+		this.SetButtonVisible(this.visibleOnStart);
+		this.thisColor.a = 0.85f;
+		this.thisObject.SetRGBA(this.thisColor);
+		// Needs an AudioSource on the same object; menuAccept is assigned to it once here.
+		this.audioSource = base.audio;
+		this.audioSource.clip = this.menuAccept;
+	}
+
+	private void onGUIDown(TouchWrapper pTouch)
+	{
+		// The sound plays on every touch, even when the button is inactive or presses are blocked.
+		this.audioSource.Play();
+		bool isActive = this.isActive;
+		if (isActive)
+		{
+			bool flag = this.allowPress;
+			if (flag)
+			{
+				Debug.Log(base.gameObject.name + " Began");
+				bool flag2 = !this.isPressed;
+				if (flag2)
+				{
+					this.thisColor.a = 1f;
+					this.thisObject.SetRGBA(this.thisColor);
+				}
+			}
+			this.isPressed = true;
+		}
+	}
+
+	private void onGUIUp(TouchWrapper pTouch)
+	{
+		bool isActive = this.isActive;
+		if (isActive)
+		{
+			bool flag = this.allowPress;
+			if (flag)
+			{
+				Debug.Log(base.gameObject.name + " Ended");
+				bool flag2 = this.isPressed;
+				if (flag2)
+				{
+					this.thisColor.a = 0.85f;
+					this.thisObject.SetRGBA(this.thisColor);
+				}
+			}
+			this.isPressed = false;
+		}
+		// This sits outside the isActive check, so every release hides the prompt. It also
+		// deactivates this button, if it is the noButton.
+		this.yesButton.SetActiveRecursively(false);
+		this.noButton.SetActiveRecursively(false);
+		// Flip is set to true when the prompt is hidden and false when it is shown, so the two
+		// buttons must stay in step.
+		this.yesButtonGui.Flip = true;
+		this.noButtonGui.Flip = true;
+	}
+
+	public void SetButtonVisible(bool mVal)
+	{
+		bool flag = mVal;
+		if (flag)
+		{
+			bool flag2 = this.isPressed;
+			if (flag2)
+			{
+				this.thisColor.a = 1f;
+				this.thisObject.SetRGBA(this.thisColor);
+			}
+			else
+			{
+				this.thisColor.a = 0.85f;
+				this.thisObject.SetRGBA(this.thisColor);
+			}
+		}
+		else
+		{
+			this.thisColor.a = 0f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+	}
+
+	public void SetButtonBussy(bool mVal)
+	{
+		bool flag = mVal;
+		if (flag)
+		{
+			this.thisColor.a = 1f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+		else
+		{
+			this.thisColor.a = 0.85f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+	}
+
+	public bool GetIsPressed()
+	{
+		return this.isPressed;
+	}
+
+	public void SetAllowPress(bool mVal)
+	{
+		this.allowPress = mVal;
+	}
+
+	public void SetIsActive(bool mVal)
+	{
+		this.isActive = mVal;
+	}
+
+	public void AvoidAllowPress(float tmp)
+	{
+		this.allowPress = false;
+		base.StartCoroutine(this.CustomWait(tmp));
+	}
+
+	private IEnumerator CustomWait(float waitTime)
+	{
+		yield return new WaitForSeconds(waitTime);
+		this.allowPress = true;
+		yield break;
+	}
+
+	private void ResetTheGame()
+	{
+	}
+}

@@ -1,0 +1,166 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Opens the exit confirmation by activating the yes and no objects and clearing their Flip.
+/// </summary>
+public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
+{
+	public GameObject yesButton;
+
+	public GameObject noButton;
+
+	public GUIQuadObj yesButtonGui;
+
+	public GUIQuadObj noButtonGui;
+
+	private GUIQuadObj thisObject;
+
+	private Color thisColor;
+
+	private bool isPressed;
+
+	public AudioClip menuBack;
+
+	private AudioSource audioSource;
+
+	public bool visibleOnStart = true;
+
+	private bool allowPress = true;
+
+	private bool isActive = true;
+
+	public ButtonCharacterExitToMainMenuYN()
+	{
+	}
+
+	private void Start()
+	{
+		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
+		this.thisColor = this.thisObject.Tint;
+		// Alpha is forced to 0.85 after this call whatever visibleOnStart says.
+		this.SetButtonVisible(this.visibleOnStart);
+		this.thisColor.a = 0.85f;
+		this.thisObject.SetRGBA(this.thisColor);
+		this.audioSource = base.audio;
+		this.audioSource.clip = this.menuBack;
+	}
+
+	private void onGUIDown(TouchWrapper pTouch)
+	{
+		bool isActive = this.isActive;
+		if (isActive)
+		{
+			bool flag = this.allowPress;
+			if (flag)
+			{
+				Debug.Log(base.gameObject.name + " Began");
+				bool flag2 = !this.isPressed;
+				if (flag2)
+				{
+					this.thisColor.a = 1f;
+					this.thisObject.SetRGBA(this.thisColor);
+				}
+			}
+			this.isPressed = true;
+		}
+		// The sound plays after the state update and runs even when the button is inactive.
+		this.audioSource.Play();
+	}
+
+	private void onGUIUp(TouchWrapper pTouch)
+	{
+		bool isActive = this.isActive;
+		if (isActive)
+		{
+			bool flag = this.allowPress;
+			if (flag)
+			{
+				Debug.Log(base.gameObject.name + " Ended");
+				bool flag2 = this.isPressed;
+				if (flag2)
+				{
+					this.thisColor.a = 0.85f;
+					this.thisObject.SetRGBA(this.thisColor);
+				}
+			}
+			this.isPressed = false;
+		}
+		// Runs on every release, regardless of isActive or allowPress.
+		this.yesButton.SetActiveRecursively(true);
+		this.noButton.SetActiveRecursively(true);
+		this.yesButtonGui.Flip = false;
+		this.noButtonGui.Flip = false;
+	}
+
+	public void SetButtonVisible(bool mVal)
+	{
+		bool flag = mVal;
+		if (flag)
+		{
+			bool flag2 = this.isPressed;
+			if (flag2)
+			{
+				this.thisColor.a = 1f;
+				this.thisObject.SetRGBA(this.thisColor);
+			}
+			else
+			{
+				this.thisColor.a = 0.85f;
+				this.thisObject.SetRGBA(this.thisColor);
+			}
+		}
+		else
+		{
+			this.thisColor.a = 0f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+	}
+
+	public void SetButtonBussy(bool mVal)
+	{
+		bool flag = mVal;
+		if (flag)
+		{
+			this.thisColor.a = 1f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+		else
+		{
+			this.thisColor.a = 0.85f;
+			this.thisObject.SetRGBA(this.thisColor);
+		}
+	}
+
+	public bool GetIsPressed()
+	{
+		return this.isPressed;
+	}
+
+	public void SetAllowPress(bool mVal)
+	{
+		this.allowPress = mVal;
+	}
+
+	public void SetIsActive(bool mVal)
+	{
+		this.isActive = mVal;
+	}
+
+	public void AvoidAllowPress(float tmp)
+	{
+		this.allowPress = false;
+		base.StartCoroutine(this.CustomWait(tmp));
+	}
+
+	private IEnumerator CustomWait(float waitTime)
+	{
+		yield return new WaitForSeconds(waitTime);
+		this.allowPress = true;
+		yield break;
+	}
+
+	private void ResetTheGame()
+	{
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Logs one line for each Renderer and GUIText found in children, including this object.
+/// </summary>
+[System.Serializable]
+public class OnlyDisplayOnMobile : MonoBehaviour
+{
+	public virtual void Start ()
+	{	
+		SetRenderersEnabled(true);
+	}
+	
+	public virtual void SetRenderersEnabled (bool use)
+	{
+		Debug.Log("ENABLED:"+use);
+		var renderers = gameObject.GetComponentsInChildren(typeof(Renderer));
+		if (null != renderers)
+		{
+			foreach(Renderer g in renderers)
+				Debug.Log("   Disabled");
+		}
+		var renderers2 = gameObject.GetComponentsInChildren(typeof(GUIText));
+		if (null != renderers2)
+		{
+			foreach(GUIText g in renderers2)
+				Debug.Log("   Disabled");
+		}
+	}
+}

@@ -1,0 +1,67 @@
+using UnityEngine;
+
+/// <summary>
+/// Switches to flat menu lighting with no fog and then back again.
+/// </summary>
+[System.Serializable]
+public class RenderSettingsMenuChange : MonoBehaviour
+{
+	private float fogR;
+	private float fogG;
+	private float fogB;
+	
+	private float ambienR;
+	private float ambienG;
+	private float ambienB;
+	
+	/// <summary>
+	/// This must run before SetRenderSettings, or RestoreRenderSettings puts back zeros (black).
+	/// </summary>
+	public virtual void StoreRenderSettings ()
+	{
+		fogR = RenderSettings.fogColor.r;
+		fogG = RenderSettings.fogColor.g;
+		fogB = RenderSettings.fogColor.b;
+		
+		ambienR = RenderSettings.ambientLight.r;
+		ambienG = RenderSettings.ambientLight.g;
+		ambienB = RenderSettings.ambientLight.b;
+	}
+	
+	public virtual void SetRenderSettings ()
+	{
+		// Only r, g and b change, and the existing alpha is kept.
+		var fogColor = RenderSettings.fogColor;
+		fogColor.r = .75f;
+		fogColor.g = .75f;
+		fogColor.b = .75f;
+		RenderSettings.fogColor = fogColor;
+		
+		var ambientLight = RenderSettings.ambientLight;
+		ambientLight.r = .75f;
+		ambientLight.g = .75f;
+		ambientLight.b = .75f;
+		RenderSettings.ambientLight = ambientLight;
+		
+		RenderSettings.fog = false;
+	}
+	
+	/// <summary>
+	/// Fog is always turned back on, whatever its state was before SetRenderSettings ran.
+	/// </summary>
+	public virtual void RestoreRenderSettings ()
+	{
+		RenderSettings.fog = true;
+		var fogColor = RenderSettings.fogColor;
+		fogColor.r = fogR;
+		fogColor.g = fogG;
+		fogColor.b = fogB;
+		RenderSettings.fogColor = fogColor;
+		
+		var ambientLight = RenderSettings.ambientLight;
+		ambientLight.r = ambienR;
+		ambientLight.g = ambienG;
+		ambientLight.b = ambienB;
+		RenderSettings.ambientLight = ambientLight;
+	}
+}

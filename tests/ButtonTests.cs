@@ -94,7 +94,6 @@ public class ButtonTests : Scene
 	{
 		Make("thirdPersonCam", typeof(MouseLookiPhone)).active = true;
 		Make("player").active = true;
-		PlayerPrefs.SetInt("Level Index", 46);
 		GameObject menu = Make("menu", typeof(GUIQuadObj), typeof(ButtonStatesMenu), typeof(ButtonsPauseManager), typeof(zombieManager));
 		Get<ButtonStatesMenu>(menu).myPauseManager = Get<ButtonsPauseManager>(menu);
 		Get<ButtonsPauseManager>(menu).myZombieManager = Get<zombieManager>(menu);
@@ -103,6 +102,9 @@ public class ButtonTests : Scene
 		Touch(menu, true);
 		Touch(menu, false);
 		Assert.Equal(0f, Time.timeScale);
+		Object[] zombies = Object.FindObjectsOfType(typeof(zombie));
+		Assert.Equal(4, zombies.Length);
+		Assert.All(zombies, z => Assert.True(((zombie)z).gamePaused));
 	}
 
 	[Fact]

@@ -35,15 +35,7 @@ public class MenuTests : Scene
 		PlayerPrefs.SetInt("PlayerReward", 1);
 		PlayerPrefs.SetInt("playerMoney", 1234);
 		PlayerPrefs.SetInt("Auto Upload", 0);
-		GameObject level = Make("scores", typeof(LevelScoresManager));
-		LevelScoresManager scores = Get<LevelScoresManager>(level);
-		scores.myDay = Text("day");
-		scores.myZombies = Text("zombies");
-		scores.myBosses = Text("bosses");
-		scores.myAliveReward = Text("alive");
-		scores.myNoHitReward = Text("noHit");
-		scores.myTotalMoney = Text("total");
-		level.active = true;
+		LevelScoresManager scores = LevelScores(null);
 		Assert.Equal("4 7 1 $1234", scores.myDay.text + " " + scores.myZombies.text + " " + scores.myBosses.text + " " + scores.myTotalMoney.text);
 		Assert.Equal("$30000", scores.myAliveReward.text + scores.myNoHitReward.text);
 		Assert.Empty(Host.ExternalCalls);

@@ -31,4 +31,22 @@ public abstract class Scene : IDisposable
 	protected static void Touch(GameObject button, bool down) { button.SendMessage(down ? "onGUIDown" : "onGUIUp", new TouchWrapper()); }
 
 	protected static float Alpha(GameObject button) { return Get<GUIQuadObj>(button).Tint.a; }
+
+	/// <summary>
+	/// LevelScoresManager with its labels, woken as the level-end scene loads.
+	/// </summary>
+	protected static LevelScoresManager LevelScores(WebController web)
+	{
+		GameObject go = Make("scores", typeof(LevelScoresManager));
+		LevelScoresManager scores = Get<LevelScoresManager>(go);
+		scores.webController = web;
+		scores.myDay = Text("day");
+		scores.myZombies = Text("zombies");
+		scores.myBosses = Text("bosses");
+		scores.myAliveReward = Text("alive");
+		scores.myNoHitReward = Text("noHit");
+		scores.myTotalMoney = Text("total");
+		go.active = true;
+		return scores;
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using HighScores;
@@ -18,20 +19,6 @@ public class WebTests : Scene
 		web.serverURL = url;
 		web.gameObject.active = true;
 		return web;
-	}
-
-	static void LevelScores(WebController web)
-	{
-		GameObject go = Make("scores", typeof(LevelScoresManager));
-		LevelScoresManager scores = Get<LevelScoresManager>(go);
-		scores.webController = web;
-		scores.myDay = Text("day");
-		scores.myZombies = Text("zombies");
-		scores.myBosses = Text("bosses");
-		scores.myAliveReward = Text("alive");
-		scores.myNoHitReward = Text("noHit");
-		scores.myTotalMoney = Text("total");
-		go.active = true;
 	}
 
 	[Fact]
@@ -67,15 +54,23 @@ public class WebTests : Scene
 	[Fact]
 	public void MessageFromDevShowsServerMessageOrStaysEmpty()
 	{
-		using (HighScoreServer server = new HighScoreServer(0, "Day 2 patch is out!"))
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(TextWriter.Synchronized(log));
+		try
 		{
-			GUIText shown = Message(Web(server.Url));
-			GUIText closed = Message(Web("http://127.0.0.1:" + HighScoreServer.FreePort() + "/"));
-			StepUntil(() => shown.text != "");
-			StepUntil(() => false, 30);
-			Assert.Equal("Day 2 patch is out!", shown.text);
-			Assert.Equal("", closed.text);
+			using (HighScoreServer server = new HighScoreServer(0, "Day 2 patch is out!"))
+			{
+				GUIText shown = Message(Web(server.Url));
+				GUIText closed = Message(Web("http://127.0.0.1:" + HighScoreServer.FreePort() + "/"));
+				StepUntil(() => shown.text != "" && log.ToString().Contains("Message from developers failed"));
+				Host.Step();
+				Assert.Equal("Day 2 patch is out!", shown.text);
+				Assert.Contains("Message from developers failed", log.ToString());
+				Assert.Equal("", closed.text);
+			}
 		}
+		finally { Console.SetOut(console); }
 	}
 
 	static GUIText Message(WebController web)

@@ -27,7 +27,7 @@ namespace UnityEngine
 		/// </summary>
 		public static readonly List<object[]> ExternalCalls = new List<object[]>();
 
-		public static int frameCount { get; private set; }
+		static int frameCount;
 
 		/// <summary>
 		/// Empties the scene and puts every engine setting back to its start value.

@@ -109,8 +109,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c)); }
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
 
@@ -148,7 +146,6 @@ namespace UnityEngine
 		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 	}
 
 	public class Component : Object
@@ -171,7 +168,6 @@ namespace UnityEngine
 		public GUIText guiText { get { return owner.guiText; } }
 		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
-		public Collider collider { get { return owner.collider; } }
 	}
 
 	public class Behaviour : Component

@@ -134,7 +134,6 @@ namespace UnityEngine
 		const float step = 0.02f;
 
 		public Vector3 velocity;
-		public float mass = 1;
 
 		/// <summary>
 		/// Pushes away from the explosion, lowered by upwardsModifier so the push lifts, falling off linearly to nothing
@@ -146,7 +145,7 @@ namespace UnityEngine
 			if (explosionRadius > 0 && distance > explosionRadius) return;
 			float force = explosionRadius > 0 ? explosionForce * (1 - distance / explosionRadius) : explosionForce;
 			Vector3 direction = (transform.position - (explosionPosition - Vector3.up * upwardsModifier)).normalized;
-			velocity = velocity + direction * (force * step / mass);
+			velocity = velocity + direction * (force * step);
 		}
 
 		/// <summary>
@@ -154,7 +153,7 @@ namespace UnityEngine
 		/// </summary>
 		public void AddForceAtPosition(Vector3 force, Vector3 position)
 		{
-			velocity = velocity + force * (step / mass);
+			velocity = velocity + force * step;
 		}
 	}
 

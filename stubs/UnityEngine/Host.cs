@@ -46,6 +46,7 @@ namespace UnityEngine
 			Time.Reset();
 			Screen.width = 480;
 			Screen.height = 320;
+			Screen.orientation = ScreenOrientation.Unknown;
 			PlayerPrefs.DeleteAll();
 			Input.Reset();
 			GUI.Reset();

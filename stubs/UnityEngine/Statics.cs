@@ -9,20 +9,23 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static double now;
-		static double real;
+		static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 
 		public static float time { get { return (float)now; } }
 		public static float deltaTime { get; private set; }
 		public static float timeScale = 1;
-		public static float realtimeSinceStartup { get { return (float)real; } }
 
-		internal static void Reset() { now = 0; real = 0; deltaTime = 0; timeScale = 1; }
+		/// <summary>
+		/// The wall clock since the engine was reset, as in Unity it runs on within a frame.
+		/// </summary>
+		public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
+
+		internal static void Reset() { now = 0; clock.Restart(); deltaTime = 0; timeScale = 1; }
 
 		internal static void Advance(float unscaled)
 		{
 			deltaTime = unscaled * timeScale;
 			now += deltaTime;
-			real += unscaled;
 		}
 	}
 

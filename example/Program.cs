@@ -4,7 +4,7 @@
 using System;
 using UnityEngine;
 
-static class Program
+public static class Program
 {
 	static GameObject Make(string name, params Type[] components)
 	{
@@ -23,7 +23,7 @@ static class Program
 		return go.transform;
 	}
 
-	static void Main(string[] args)
+	public static void Main(string[] args)
 	{
 		Host.Reset();
 		PlayerPrefs.SetInt("Level Index", args.Length > 0 ? int.Parse(args[0]) : 3);

@@ -38,16 +38,11 @@ namespace HighScores
 			get { lock (submissions) return submissions.ToArray(); }
 		}
 
-		public void Stop()
+		public void Dispose()
 		{
 			if (listener.IsListening)
 				listener.Stop();
 			listener.Close();
-		}
-
-		public void Dispose()
-		{
-			Stop();
 		}
 
 		/// <summary>A loopback port nothing listens on right now.</summary>

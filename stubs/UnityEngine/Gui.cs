@@ -42,18 +42,14 @@ namespace UnityEngine
 	{
 	}
 
-	public class GUIElement : Behaviour
-	{
-	}
-
-	public class GUIText : GUIElement
+	public class GUIText : Behaviour
 	{
 		public string text = "";
 		public Vector2 pixelOffset;
 		public Font font = new Font();
 	}
 
-	public class GUITexture : GUIElement
+	public class GUITexture : Behaviour
 	{
 		public Rect pixelInset;
 	}

@@ -116,6 +116,14 @@ public class ButtonTests : Scene
 		Get<ButtonCharacterMenuBack>(back).sceneToLoad = 7;
 		exit.active = back.active = true;
 		Host.Step();
+		Get<ButtonCharacterExitToMainMenu>(exit).SetIsActive(false);
+		Get<ButtonCharacterMenuBack>(back).AvoidAllowPress(2f);
+		Touch(back, false);
+		Touch(exit, false);
+		Host.Run(1.5f);
+		Assert.Empty(Host.LoadedLevels);
+		Get<ButtonCharacterExitToMainMenu>(exit).SetIsActive(true);
+		Host.Run(0.6f);
 		Time.timeScale = 0.5f;
 		Touch(back, true);
 		Touch(back, false);

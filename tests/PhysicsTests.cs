@@ -161,7 +161,7 @@ public class PhysicsTests : Scene
 		Host.Run(0.5f);
 		Assert.True(man.transform.position.z > 1);
 		Assert.Equal(0, man.transform.position.x, 3);
-		Assert.InRange((Get<GUIQuadObj>(knob).Location - new Vector2(75, 245)).magnitude, 53, 54.5f);
+		Assert.Equal(53, (Get<GUIQuadObj>(knob).Location - new Vector2(75, 245)).magnitude, 3);
 		Finger(1, TouchPhase.Began, 400, 250, 0);
 		Host.Step();
 		Finger(1, TouchPhase.Moved, 400, 250, 10);

@@ -32,10 +32,8 @@ public class ButtonCharacterExitToMainMenu : MonoBehaviour
 	{
 		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
 		this.thisColor = this.thisObject.Tint;
-		// Any visibility this call sets is then overwritten: alpha is always forced to 0.85, so
-		// visibleOnStart=false does not hide the button.
 		this.SetButtonVisible(this.visibleOnStart);
-		this.thisColor.a = 0.85f;
+		this.thisColor.a = this.visibleOnStart ? 0.85f : 0f;
 		this.thisObject.SetRGBA(this.thisColor);
 	}
 
@@ -66,7 +64,6 @@ public class ButtonCharacterExitToMainMenu : MonoBehaviour
 	private IEnumerator onGUIUp(TouchWrapper pTouch)
 	{
 		Debug.Log("EXIT PRESSED!");
-		// The scene load below happens whether or not the button is active or presses are allowed.
 		bool isActive = this.isActive;
 		if (isActive)
 		{
@@ -82,6 +79,11 @@ public class ButtonCharacterExitToMainMenu : MonoBehaviour
 				}
 			}
 			this.isPressed = false;
+		}
+		// The scene loads only for a release while the button is active and presses are allowed.
+		if (!this.isActive || !this.allowPress)
+		{
+			yield break;
 		}
 		// The delay counts scaled time, so if timeScale is 0 it never ends; the timeScale reset
 		// below comes only after the wait.

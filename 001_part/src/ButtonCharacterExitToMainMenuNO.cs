@@ -39,10 +39,8 @@ public class ButtonCharacterExitToMainMenuNO : MonoBehaviour
 	{
 		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
 		this.thisColor = this.thisObject.Tint;
-		// Alpha is forced to 0.85 right after this call, so the visibleOnStart setting is
-		// overridden.
 		this.SetButtonVisible(this.visibleOnStart);
-		this.thisColor.a = 0.85f;
+		this.thisColor.a = this.visibleOnStart ? 0.85f : 0f;
 		this.thisObject.SetRGBA(this.thisColor);
 		// Needs an AudioSource on the same object; menuAccept is assigned to it once here.
 		this.audioSource = base.audio;
@@ -51,14 +49,13 @@ public class ButtonCharacterExitToMainMenuNO : MonoBehaviour
 
 	private void onGUIDown(TouchWrapper pTouch)
 	{
-		// The sound plays on every touch, even when the button is inactive or presses are blocked.
-		this.audioSource.Play();
 		bool isActive = this.isActive;
 		if (isActive)
 		{
 			bool flag = this.allowPress;
 			if (flag)
 			{
+				this.audioSource.Play();
 				Debug.Log(base.gameObject.name + " Began");
 				bool flag2 = !this.isPressed;
 				if (flag2)
@@ -89,8 +86,12 @@ public class ButtonCharacterExitToMainMenuNO : MonoBehaviour
 			}
 			this.isPressed = false;
 		}
-		// This sits outside the isActive check, so every release hides the prompt. It also
-		// deactivates this button, if it is the noButton.
+		// Only a release while active and allowed hides the prompt. It also deactivates this
+		// button, if it is the noButton.
+		if (!this.isActive || !this.allowPress)
+		{
+			return;
+		}
 		this.yesButton.SetActiveRecursively(false);
 		this.noButton.SetActiveRecursively(false);
 		// Flip is set to true when the prompt is hidden and false when it is shown, so the two

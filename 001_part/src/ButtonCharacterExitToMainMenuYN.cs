@@ -38,9 +38,8 @@ public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
 	{
 		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
 		this.thisColor = this.thisObject.Tint;
-		// Alpha is forced to 0.85 after this call whatever visibleOnStart says.
 		this.SetButtonVisible(this.visibleOnStart);
-		this.thisColor.a = 0.85f;
+		this.thisColor.a = this.visibleOnStart ? 0.85f : 0f;
 		this.thisObject.SetRGBA(this.thisColor);
 		this.audioSource = base.audio;
 		this.audioSource.clip = this.menuBack;
@@ -54,6 +53,7 @@ public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
 			bool flag = this.allowPress;
 			if (flag)
 			{
+				this.audioSource.Play();
 				Debug.Log(base.gameObject.name + " Began");
 				bool flag2 = !this.isPressed;
 				if (flag2)
@@ -64,8 +64,6 @@ public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
 			}
 			this.isPressed = true;
 		}
-		// The sound plays after the state update and runs even when the button is inactive.
-		this.audioSource.Play();
 	}
 
 	private void onGUIUp(TouchWrapper pTouch)
@@ -86,7 +84,11 @@ public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
 			}
 			this.isPressed = false;
 		}
-		// Runs on every release, regardless of isActive or allowPress.
+		// Only a release while active and allowed opens the prompt.
+		if (!this.isActive || !this.allowPress)
+		{
+			return;
+		}
 		this.yesButton.SetActiveRecursively(true);
 		this.noButton.SetActiveRecursively(true);
 		this.yesButtonGui.Flip = false;

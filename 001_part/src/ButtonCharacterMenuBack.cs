@@ -34,23 +34,21 @@ public class ButtonCharacterMenuBack : MonoBehaviour
 	{
 		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
 		this.thisColor = this.thisObject.Tint;
-		// Alpha is then forced to 0.5, so visibleOnStart has no lasting effect.
 		this.SetButtonVisible(this.visibleOnStart);
-		this.thisColor.a = 0.5f;
+		this.thisColor.a = this.visibleOnStart ? 0.5f : 0f;
 		this.thisObject.SetRGBA(this.thisColor);
 		this.audioSource = base.audio;
 	}
 
 	private void onGUIDown(TouchWrapper pTouch)
 	{
-		// The sound plays on every touch, even when the button is inactive or blocked.
-		this.audioSource.Play();
 		bool isActive = this.isActive;
 		if (isActive)
 		{
 			bool flag = this.allowPress;
 			if (flag)
 			{
+				this.audioSource.Play();
 				Debug.Log(base.gameObject.name + " Began");
 				bool flag2 = !this.isPressed;
 				if (flag2)
@@ -84,6 +82,11 @@ public class ButtonCharacterMenuBack : MonoBehaviour
 				}
 			}
 			this.isPressed = false;
+		}
+		// The scene loads only for a release while the button is active and presses are allowed.
+		if (!this.isActive || !this.allowPress)
+		{
+			yield break;
 		}
 		// The wait counts scaled time, so with timeScale at 0 the load never happens.
 		yield return new WaitForSeconds(this.timeToWaitBeforeLoading);

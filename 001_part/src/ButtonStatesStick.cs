@@ -72,11 +72,10 @@ public class ButtonStatesStick : MonoBehaviour
 				this.fingerDirN.y = 0f;
 				this.fingerDirN.z = this.fingerDir.y;
 				this.fingerDirN.Normalize();
-				// x gets dir.x*54, because x is added once more besides the *53 scaling; y uses
-				// dir.z*53, since dirN.y is 0.
-				this.fingerCPos.x = this.fingerDirN.x + this.fingerDirN.x * 53f;
+				// Both axes are scaled by 53; y uses dir.z*53, since dirN.y is 0.
+				this.fingerCPos.x = this.fingerDirN.x * 53f;
 				this.fingerCPos.y = this.fingerDirN.y + this.fingerDirN.z * 53f;
-				// Example: a finger at (175,245) gives dir (1,0), so x = 1 + 53 + 75 = 129.
+				// Example: a finger at (175,245) gives dir (1,0), so x = 53 + 75 = 128.
 				this.fingerCPos.x = this.fingerCPos.x + 75f;
 				this.fingerCPos.y = this.fingerCPos.y + 245f;
 				this.thisObject.Location = this.fingerCPos;

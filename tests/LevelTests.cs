@@ -109,10 +109,11 @@ public class LevelTests : Scene
 		zombies[0].DamageZombie(10);
 		theBoss.DamageZombie(10);
 		manager.SaveStats();
+		manager.SaveStats();
 		PlayerPrefs.SetInt("iamgod", 1);
 		manager.SaveStats();
 		string[] keys = { "zombieKilled", "bossKilled", "Zombie Kill Count", "Boss Kill Count", "maxZombieKilled", "maxBossKilled" };
-		Assert.Equal(new[] { 3, 1, 13, 1, 5, 1 }, keys.Select(k => PlayerPrefs.GetInt(k)));
+		Assert.Equal(new[] { 3, 1, 11, 1, 5, 1 }, keys.Select(k => PlayerPrefs.GetInt(k)));
 
 		Host.Reset();
 		PlayerPrefs.SetInt("Level Index", 46);
@@ -151,7 +152,10 @@ public class LevelTests : Scene
 	[Fact]
 	public void ThemeManagerPlaysByDayOrNightAndStartsTheFights()
 	{
+		PlayerPrefs.SetInt("muteMusic", 1);
 		themeManager theme = Level(4);
+		Assert.Empty(Tracks());
+		Mute();
 		Assert.Equal(new[] { "ambient1" }, Tracks());
 		Mute();
 		Assert.Empty(Tracks());
@@ -180,6 +184,8 @@ public class LevelTests : Scene
 		Host.Run(2.1f);
 		Assert.Equal(new[] { "bossFight" }, Tracks());
 		Assert.Equal(2, Object.FindObjectsOfType(typeof(boss)).Length);
+		manager.PauseAllZombies();
+		Assert.All(Object.FindObjectsOfType(typeof(boss)), b => Assert.True(((boss)b).gamePaused));
 		manager.zombieBigFight = true;
 		theme.StartCoroutine(theme.StopBossFight(1));
 		Host.Run(1.1f);

@@ -56,8 +56,8 @@ public class MenuTests : Scene
 		money.SaveMoneyExpState(2, false);
 		Assert.Equal(30300, PlayerPrefs.GetInt("playerMoney"));
 		Assert.Equal(1, PlayerPrefs.GetInt("PlayerReward"));
-		Assert.Equal(30400, PlayerPrefs.GetInt("Total Money Earned"));
-		Assert.Equal(25, PlayerPrefs.GetInt("Total EXP Earned"));
+		Assert.Equal(30100, PlayerPrefs.GetInt("Total Money Earned"));
+		Assert.Equal(5, PlayerPrefs.GetInt("Total EXP Earned"));
 		Assert.Equal(30300, PlayerPrefs.GetInt("maxMoneyEarned"));
 	}
 
@@ -113,7 +113,7 @@ public class MenuTests : Scene
 		Host.Step();
 		Assert.Equal("Annie", PlayerPrefs.GetString("Profile Name"));
 		Input.Click(new Vector2(200, 180));
-		Input.inputString = "e@x\n";
+		Input.inputString = "e@\nx";
 		Host.Step();
 		Assert.Equal("Saved Email as: e@x", profile.emailText.text);
 		Touch(keys[3], true);

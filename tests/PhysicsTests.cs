@@ -162,6 +162,10 @@ public class PhysicsTests : Scene
 		Assert.True(man.transform.position.z > 1);
 		Assert.Equal(0, man.transform.position.x, 3);
 		Assert.Equal(53, (Get<GUIQuadObj>(knob).Location - new Vector2(75, 245)).magnitude, 3);
+		float forward = sticks.fpsWalkeriPhone.GetMoveDirectionSpeed();
+		Finger(0, TouchPhase.Moved, 114, 186, 0);
+		Host.Step();
+		Assert.Equal(forward, sticks.fpsWalkeriPhone.GetMoveDirectionSpeed());
 		Finger(1, TouchPhase.Began, 400, 250, 0);
 		Host.Step();
 		Finger(1, TouchPhase.Moved, 400, 250, 10);

@@ -55,12 +55,16 @@ public class ScreenTests : Scene
 		Host.Step();
 		Func<bool> thumb = () => (bool)typeof(StartSkrollin).GetField("izSkrollin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(s);
 		Action<float> drag = dy => { Input.touches.Add(new Touch(0, new Vector2(100, 100), new Vector2(0, dy), TouchPhase.Moved)); Host.Step(); Input.touches.Clear(); };
-		drag(20); drag(20);
+		Input.touches.Add(new Touch(0, new Vector2(100, 20), new Vector2(0, -20), TouchPhase.Moved));
+		Host.Step();
+		Input.touches.Clear();
+		Assert.Equal(0f, s.scrollVector);
+		drag(-20); drag(-20);
 		Assert.Equal(32f, s.scrollVector, 3);
 		Assert.True(thumb());
 		Host.Run(3);
 		Assert.InRange(s.scrollVector, 0f, 1f);
-		drag(-20);
+		drag(20);
 		float dragged = s.scrollVector;
 		Host.Run(1);
 		Assert.True(s.scrollVector < dragged - 50);
@@ -166,6 +170,7 @@ public class ScreenTests : Scene
 		GameObject m1 = Make("m1", typeof(GUIQuadObj), typeof(GUITexture), typeof(menuSetMenuLayout));
 		GameObject m2 = Make("m2", typeof(GUIText), typeof(menuSetMenuLayout2));
 		GameObject m3 = Make("m3", typeof(GUIText), typeof(menuSetMenuLayout3));
+		GameObject m3NoText = Make("m3NoText", typeof(GUIQuadObj), typeof(menuSetMenuLayout3));
 		GameObject go = Make("go", typeof(GUIQuadObj), typeof(menuSetMenuLayoutContinue));
 		GameObject[] full = { Make("c", typeof(GUITexture), typeof(menuLayoutSelectCharacter)), Make("bg", typeof(GUITexture), typeof(menuLayoutSelectCharacterBackground)) };
 		GameObject[] bios = { Make("bio", typeof(GUITexture), typeof(menuLayoutSelectCharacterBio)), Make("bob", typeof(GUITexture), typeof(menuLayoutSelectCharacterBob)) };
@@ -175,7 +180,7 @@ public class ScreenTests : Scene
 		Get<menuSetMenuLayout>(m1).positionScale = Get<menuSetMenuLayout2>(m2).positionScale = new Vector2(.5f, .25f);
 		Get<menuSetMenuLayout3>(m3).positionScale = new Vector2(1, .5f);
 		Get<menuSetMenuLayoutContinue>(go).sizeScale = new Vector2(.5f, .5f);
-		foreach (GameObject o in new[] { m1, m2, m3, go, full[0], full[1], bios[0], bios[1], cheats, menu }) o.active = true;
+		foreach (GameObject o in new[] { m1, m2, m3, m3NoText, go, full[0], full[1], bios[0], bios[1], cheats, menu }) o.active = true;
 		Host.Step();
 		GUIQuadObj q = Get<GUIQuadObj>(m1);
 		Assert.Equal(new Vector2(240, 80), q.mLocation);

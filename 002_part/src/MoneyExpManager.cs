@@ -10,6 +10,8 @@ public class MoneyExpManager : MonoBehaviour
 	private int playerMoney;
 	private int playerExp;
 	private bool isDemo;
+	private int moneyEarned;
+	private int expEarned;
 	
 	/// <summary>
 	/// Without a saved "playerMoney" key, both values stay 0 and demo and cheat overrides are
@@ -39,6 +41,7 @@ public class MoneyExpManager : MonoBehaviour
 	public virtual void AddMoney (int value)
 	{
 		playerMoney += value;
+		moneyEarned += value;
 	}
 	
 	/// <summary>
@@ -54,6 +57,7 @@ public class MoneyExpManager : MonoBehaviour
 	public virtual void AddExp (int value)
 	{
 		playerExp += value;
+		expEarned += value;
 	}
 	
 	public virtual void RevExp (int value)
@@ -86,12 +90,12 @@ public class MoneyExpManager : MonoBehaviour
 		{
 			if(playerIndex != 2)
 			{
-				playerMoney += 5000;
+				AddMoney(5000);
 				PlayerPrefs.SetInt("PlayerReward",0);
 			}
 			else
 			{
-				playerMoney += 10000;
+				AddMoney(10000);
 				PlayerPrefs.SetInt("PlayerReward",0);
 			}
 		}
@@ -99,29 +103,31 @@ public class MoneyExpManager : MonoBehaviour
 		{
 			if(playerIndex != 2)
 			{
-				playerMoney += 15000;
+				AddMoney(15000);
 				PlayerPrefs.SetInt("PlayerReward",1);
 			}
 			else
 			{
-				playerMoney += 30000;
+				AddMoney(30000);
 				PlayerPrefs.SetInt("PlayerReward",1);
 			}
 		}
-		// The running totals add the whole current balance, not just this reward.
+		// The running totals add only what was earned since the last save.
 		if(CheatManager.IsCheatOn() == false)
 		{
 		int tempInt = PlayerPrefs.GetInt("Total Money Earned",0);
-		PlayerPrefs.SetInt("Total Money Earned",tempInt+playerMoney);
-		Debug.Log("Total Money Earned:"+(tempInt+playerMoney));
+		PlayerPrefs.SetInt("Total Money Earned",tempInt+moneyEarned);
+		Debug.Log("Total Money Earned:"+(tempInt+moneyEarned));
 		tempInt = PlayerPrefs.GetInt("Total EXP Earned",0);
-		PlayerPrefs.SetInt("Total EXP Earned",tempInt+playerExp);
-		Debug.Log("Total EXP Earned:"+(tempInt+playerExp));
+		PlayerPrefs.SetInt("Total EXP Earned",tempInt+expEarned);
+		Debug.Log("Total EXP Earned:"+(tempInt+expEarned));
 		}
 		else
 		{
 			Debug.Log("CAN'T SAVE DATA!");
 		}
+		moneyEarned = 0;
+		expEarned = 0;
 		PlayerPrefs.SetInt("playerMoney",playerMoney);
 		PlayerPrefs.SetInt("playerExp",playerExp);
 		

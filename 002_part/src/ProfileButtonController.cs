@@ -156,24 +156,24 @@ public class ProfileButtonController : MonoBehaviour
 		nameText.pixelOffset = new Vector2(0-Screen.height-50,(0-Screen.height)*.28f);
 		emailText.pixelOffset = new Vector2(0-Screen.height-50,(0-Screen.height)*.4f);
 		
-		// Return or a typed newline commits the field. The check removes only the last character,
-		// which assumes the newline is at the end.
+		// Return or a typed newline commits the field, with the newline removed wherever it was
+		// typed.
 		if(Input.GetKeyUp(KeyCode.Return) || (newNameText != string.Empty && newNameText.Contains("\n")))
 		{
 			if(newNameText.Contains("\n"))
-				newNameText = newNameText.Substring(0,newNameText.Length-1);
+				newNameText = newNameText.Replace("\n","");
 			UpdateProfile(newNameText,"Name");
 		}
 		if(Input.GetKeyUp(KeyCode.Return) || (newEmailText != string.Empty && newEmailText.Contains("\n")))
 		{
 			if(newEmailText.Contains("\n"))
-				newEmailText = newEmailText.Substring(0,newEmailText.Length-1);
+				newEmailText = newEmailText.Replace("\n","");
 			UpdateProfile(newEmailText,"Email");
 		}
 		if(Input.GetKeyUp(KeyCode.Return) || (newZipText != string.Empty && newZipText.Contains("\n")))
 		{
 			if(newZipText.Contains("\n"))
-				newZipText = newZipText.Substring(0,newZipText.Length-1);
+				newZipText = newZipText.Replace("\n","");
 			UpdateProfile(newZipText,"Zip");
 		}
 	}

@@ -174,10 +174,12 @@ public class StartSkrollin : MonoBehaviour {
 			{
 				Touch touch = Input.GetTouch(0);
 				
-				if (IsThumbInsideBounds(touch.position, windowRect)) {
+				// Touch y counts from the screen bottom and the window's from the top.
+				if (IsThumbInsideBounds(new Vector2(touch.position.x, Screen.height - touch.position.y), windowRect)) {
 					if (touch.phase == TouchPhase.Moved)
 					{
-						float deltaVector = touch.deltaPosition.y;
+						// A finger moving up lowers the label's y, so the text follows it.
+						float deltaVector = -touch.deltaPosition.y;
 						// Drag is scaled by resistance, so it gets stiffer past a limit.
 						deltaY = deltaVector * touchSpeed*resistance;	
 						

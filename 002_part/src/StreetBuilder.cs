@@ -895,7 +895,7 @@ public class StreetBuilder : MonoBehaviour
 			randomRot = UnityEngine.Random.Range(0, 360);
 			// Each model gets its own offset range along the street and its own fixed height.
 			// Models 1 and 3 shift up to 29 units either way, model 2 up to 24, model 4 up to 4,
-			// and the rest up to 34.
+			// model 5 up to 9 and model 6 up to 34.
 			if (randomStreet == 1)
 			{
 				if (Mathf.Round(UnityEngine.Random.Range(0, 2)) == 1)
@@ -1084,16 +1084,16 @@ public class StreetBuilder : MonoBehaviour
 					{
 						if (streetP.transform.rotation.y != 180)
 						{
-							zombieCarPos.x = (float)UnityEngine.Random.Range(0, 10);
+							zombieCarPos.x = 0 - UnityEngine.Random.Range(0, 10);
 						}
 						else
 						{
-							zombieCarPos.z = (float)UnityEngine.Random.Range(0, 10);
+							zombieCarPos.z = 0 - UnityEngine.Random.Range(0, 10);
 						}
 					}
 					else
 					{
-						zombieCarPos.z = (float)UnityEngine.Random.Range(0, 10);
+						zombieCarPos.z = 0 - UnityEngine.Random.Range(0, 10);
 					}
 				}
 				zombieCarPos.y = 10.11f;

@@ -35,8 +35,8 @@ public class dayNight : MonoBehaviour {
 					mainCam.backgroundColor = new Color((40/255.0f), (40/255.0f), (30/255.0f), (255/255.0f));
 					if(levelIndexF==4 || levelIndexF==5 || levelIndexF==7 || levelIndexF==8 || levelIndexF==9 || levelIndexF==10) dirLight.intensity = 0.4f;
 					if(levelIndexF==11) mistObj.renderer.enabled = true;
-					if(levelIndexF==12) dirLight.color = new Color(158/255,197/255,227/255,255/255);
-					if(levelIndexF==13) dirLight.color = new Color(0/255,32/255,48/255,255/255);
+					if(levelIndexF==12) dirLight.color = new Color(158/255.0f,197/255.0f,227/255.0f,255/255.0f);
+					if(levelIndexF==13) dirLight.color = new Color(0/255.0f,32/255.0f,48/255.0f,255/255.0f);
 					if(levelIndexF==14) dirLight.intensity = 1.1f;
 					if(levelIndexF==16) dirLight.intensity = 1;
 				}
@@ -54,8 +54,8 @@ public class dayNight : MonoBehaviour {
 					mainCam.backgroundColor = new Color((111/255.0f), (122/255.0f), (129/255.0f), (255/255.0f));
 					if(levelIndexF==4 || levelIndexF==5 || levelIndexF==7 || levelIndexF==8 || levelIndexF==9 || levelIndexF==10) dirLight.intensity = 2;
 					if(levelIndexF==11) mistObj.renderer.enabled = false;
-					if(levelIndexF==12) dirLight.color =new Color(255/255,246/255,214/255,255/255);
-					if(levelIndexF==13) dirLight.color = new Color(255/255,252/255,225/255,255/255);
+					if(levelIndexF==12) dirLight.color =new Color(255/255.0f,246/255.0f,214/255.0f,255/255.0f);
+					if(levelIndexF==13) dirLight.color = new Color(255/255.0f,252/255.0f,225/255.0f,255/255.0f);
 					if(levelIndexF==14) dirLight.intensity = 2.5f;
 					if(levelIndexF==16) dirLight.intensity = 3.5f;
 				}

@@ -121,13 +121,13 @@ public class iPhoneAnalogSticks : MonoBehaviour {
                         {
                             if (lDiff.y < -64)
                             {
-                                tempVector.z = -64;
+                                tempVector.z = ((-64+4)/64f) * 100;
                                 fpsWalkeriPhone.SetMoveDirection(tempVector);
                             }
                             else
                             {
                                 // Backward is scaled toward percent: lDiff.y -36 gives
-                                // (-32/64)*100 = -50. Past -64, z is fixed at -64.
+                                // (-32/64)*100 = -50. Past -64, z stays at its value for -64.
                                 tempVector.z = ((lDiff.y+4)/64) * 100;
                                 fpsWalkeriPhone.SetMoveDirection(tempVector);                            
                             }
@@ -137,12 +137,12 @@ public class iPhoneAnalogSticks : MonoBehaviour {
                         {
                             if (lDiff.y > 70)
                             {
-                                tempVector.z = 70;
+                                tempVector.z = ((70-4)/70f) * 100;
                                 fpsWalkeriPhone.SetMoveDirection(tempVector);
                             }else
                             {
-                                // Forward: lDiff.y 39 gives (35/70)*100 = 50. Past 70, z is fixed
-                                // at 70.
+                                // Forward: lDiff.y 39 gives (35/70)*100 = 50. Past 70, z stays at
+                                // its value for 70.
                                 tempVector.z = ((lDiff.y-4)/70) * 100;
                                 fpsWalkeriPhone.SetMoveDirection(tempVector);
                             }

@@ -51,11 +51,12 @@ public class menuSetMenuLayout3  : MonoBehaviour {
 	/// multiplied.
 	/// </summary>
 	public void OnGUI (){
-			// Throws when the object has no GUIText.
+			if(this.myGuiText != null){
 			Vector2 offset = this.myGuiText.guiText.pixelOffset;
 			offset.x = (0-Screen.width)-this.positionScale.x;
 			offset.y = (0-Screen.width)*this.positionScale.y;
 			this.myGuiText.guiText.pixelOffset = offset;
+			}
 		
 
 	}

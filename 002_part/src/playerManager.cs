@@ -31,9 +31,9 @@ public class playerManager : MonoBehaviour
 	public virtual void LoadPlayerPrefs ()
 	{
 		if (PlayerPrefs.HasKey("playerSpeed") == true){
-			playerSpeed = PlayerPrefs.GetInt("playerSpeed");
+			playerSpeed = PlayerPrefs.GetFloat("playerSpeed");
 		}else{
-			PlayerPrefs.SetInt("playerSpeed", (int)playerSpeed);
+			PlayerPrefs.SetFloat("playerSpeed", playerSpeed);
 		}
 		
 		if(PlayerPrefs.HasKey("playerEnergy") == true){

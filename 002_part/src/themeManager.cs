@@ -71,14 +71,15 @@ public class themeManager : MonoBehaviour
 			print("MusicMute1:" + PlayerPrefs.GetInt("muteMusic"));
 		}
 		
-		// Muting destroys the music object. Unmuting recreates it from lastAmbientName.
+		// Muting destroys the music object. Unmuting recreates it from lastAmbientName, or starts
+		// the ambient track when nothing has played yet.
 		if (PlayerPrefs.GetInt("muteMusic") == 0){
 			ambient.audio.volume = 0;
 			Destroy(ambient);
 			PlayerPrefs.SetInt("muteMusic", 1);
 		}else{
 			
-			if (lastAmbientName == "Bgm ambient"){
+			if (lastAmbientName == null || lastAmbientName == "Bgm ambient"){
 				StartAmbient();
 			}else if (lastAmbientName == "Bgm bossFight"){
 				ambient = GameObject.Instantiate(Resources.Load("prefabs/sounds/bgm/bossFight", typeof(GameObject))) as GameObject;
@@ -212,6 +213,8 @@ public class themeManager : MonoBehaviour
 		if (PlayerPrefs.GetInt("muteMusic") == 0){
 			StartAmbient();
 		}
+		// Set even while muted, so unmuting plays the ambient track.
+		lastAmbientName = "Bgm ambient";
 	}
 	
 	/// <summary>
@@ -229,6 +232,7 @@ public class themeManager : MonoBehaviour
 		if (PlayerPrefs.GetInt("muteMusic") == 0){
 			StartAmbient();
 		}
+		lastAmbientName = "Bgm ambient";
 	}
 	
 	public virtual void Main ()

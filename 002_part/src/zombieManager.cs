@@ -34,6 +34,8 @@ private int maxBossKilled; // How many bosses has player killed all-time in a ci
 private int maxZombieKilled; // How many zombies has player killed all-time in a city
 private int bossKilled; // How many bosses has player killed per city
 private int zombieKilled; // How many zombies has player killed per city
+private int bossKilledCounted; // Part of bossKilled already added to the lifetime total
+private int zombieKilledCounted; // Part of zombieKilled already added to the lifetime total
 private bool hordeFight; // If true horde fight is happening
 private int zombieRespawnDir = 1; // -1 = respawn mobs in front of player (movin towards left) or 1 = respawn mobs behind player
 private bool Debug = true;
@@ -65,9 +67,9 @@ if(Debug)print("LEVEL INDEX !!!!!!!!!!!!!!!!!!!!!!!!!! - " + levelIndex);
 		if(levelIndex != 46){// if were not at arcade
 		index = 0;
 		while(index < zombieCount){
-			// The seed is reset from the real-time clock on every pass, so each pick depends on
-			// when this line runs.
-			Random.seed = (int)(Time.realtimeSinceStartup*10000);// Set the seed for the random function to the number of elapsed pseudo-seconds, and multiply it by 10000 to get more variance in the seed used
+			// The seed is reset from the real-time clock on every pass, offset by the pass, so
+			// passes in the same instant still pick apart.
+			Random.seed = (int)(Time.realtimeSinceStartup*10000) + index;// Set the seed for the random function to the number of elapsed pseudo-seconds, and multiply it by 10000 to get more variance in the seed used
 			// The int overload of Random.Range excludes the upper bound, so this picks zombie1R to
 			// zombie12R.
 			randomZombie = (int)Mathf.Round(Random.Range(1, 13));// spawn a random zombie from all zombies
@@ -122,9 +124,9 @@ public void PauseAllZombies(){
 				}
 				}
 				
-				// The boss is paused only once InstantiateBoss has created it.
-				if(bossGameObject != null){
-				(bossGameObject.GetComponent(typeof(boss)) as boss).gamePaused = true;
+				// Every boss is paused, as SpawnBoss creates two.
+				foreach(boss eachBoss in FindObjectsOfType(typeof(boss))){
+				eachBoss.gamePaused = true;
 				}
 }
 
@@ -138,8 +140,8 @@ public void UnPauseAllZombies(){
 				}
 				}
 				
-				if(bossGameObject != null){
-				(bossGameObject.GetComponent(typeof(boss)) as boss).gamePaused = false;
+				foreach(boss eachBoss in FindObjectsOfType(typeof(boss))){
+				eachBoss.gamePaused = false;
 				}
 }
 
@@ -208,8 +210,8 @@ zombieKilled += value;
 public void LoadZombieManagerStates(){
 				bool isTrue = true;
 				// Load playerprefs
-				bossKilled = PlayerPrefs.GetInt("bossKilled");
-				zombieKilled = PlayerPrefs.GetInt("zombieKilled");
+				bossKilledCounted = bossKilled = PlayerPrefs.GetInt("bossKilled");
+				zombieKilledCounted = zombieKilled = PlayerPrefs.GetInt("zombieKilled");
 				// Without a saved level index, levelIndex stays 1 and isDay stays true.
 				if(PlayerPrefs.HasKey("Level Index") == isTrue){
 				levelIndex = PlayerPrefs.GetInt("Level Index");
@@ -235,20 +237,22 @@ public void SaveStats(){
 		// Per-city tallies are written even when cheats are on.
 		PlayerPrefs.SetInt("bossKilled", bossKilled);
 		PlayerPrefs.SetInt("zombieKilled", zombieKilled);
-		// Lifetime totals grow only without cheats, by adding the current tallies to the stored
-		// totals.
+		// Lifetime totals grow only without cheats, by adding the kills since the load or the
+		// last save to the stored totals.
 		if(!CheatManager.IsCheatOn()){
 		
 		// Save data on how many zombies and bosses we killed in total	
 		int temp = PlayerPrefs.GetInt("Boss Kill Count", 0);
-		PlayerPrefs.SetInt("Boss Kill Count", temp + bossKilled);
-		if(Debug)print("Zombie Manager Bosses Killed:" + temp + bossKilled);
+		PlayerPrefs.SetInt("Boss Kill Count", temp + bossKilled - bossKilledCounted);
+		if(Debug)print("Zombie Manager Bosses Killed:" + (temp + bossKilled - bossKilledCounted));
 		temp = PlayerPrefs.GetInt("Zombie Kill Count", 0);
-		PlayerPrefs.SetInt ("Zombie Kill Count", temp + zombieKilled);
-		if(Debug)print("Zombie Manager Zomies Killed:" + temp + zombieKilled);
+		PlayerPrefs.SetInt ("Zombie Kill Count", temp + zombieKilled - zombieKilledCounted);
+		if(Debug)print("Zombie Manager Zomies Killed:" + (temp + zombieKilled - zombieKilledCounted));
 		}else{
 		if(Debug)print("CAN'T SAVE DATA!");
 		}
+		bossKilledCounted = bossKilled;
+		zombieKilledCounted = zombieKilled;
 		
 		// If current boss kill count is bigger than previous save, save it
 		if(PlayerPrefs.GetInt("maxBossKilled") < bossKilled){

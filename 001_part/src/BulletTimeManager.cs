@@ -21,16 +21,14 @@ public class BulletTimeManager : MonoBehaviour
 
 	public void StartBulletTime()
 	{
-		bool flag = this.allow;
-		if (flag)
+		if (this.allow)
 		{
 			this.allow = false;
 			this.bulletTimeScale = 0.5f;
 			// WaitForSeconds counts scaled time, so at 0.5 scale the 15 s wait takes about 30 real
 			// seconds.
 			base.StartCoroutine(this.CustomWait(15f));
-			bool debugOn = this.DebugOn;
-			if (debugOn)
+			if (this.DebugOn)
 			{
 				Debug.Log("StartBulletTime");
 			}

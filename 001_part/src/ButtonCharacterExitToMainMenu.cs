@@ -39,15 +39,12 @@ public class ButtonCharacterExitToMainMenu : MonoBehaviour
 
 	private void onGUIDown(TouchWrapper pTouch)
 	{
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				Debug.Log(base.gameObject.name + " Began");
-				bool flag2 = !this.isPressed;
-				if (flag2)
+				if (!this.isPressed)
 				{
 					this.thisColor.a = 1f;
 					this.thisObject.SetRGBA(this.thisColor);
@@ -64,15 +61,12 @@ public class ButtonCharacterExitToMainMenu : MonoBehaviour
 	private IEnumerator onGUIUp(TouchWrapper pTouch)
 	{
 		Debug.Log("EXIT PRESSED!");
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				Debug.Log(base.gameObject.name + " Ended");
-				bool flag2 = this.isPressed;
-				if (flag2)
+				if (this.isPressed)
 				{
 					this.thisColor.a = 0.85f;
 					this.thisObject.SetRGBA(this.thisColor);
@@ -89,8 +83,7 @@ public class ButtonCharacterExitToMainMenu : MonoBehaviour
 		// below comes only after the wait.
 		yield return new WaitForSeconds(this.timeToWaitBeforeLoading);
 		this.allowPress = true;
-		bool itIsAnAdditiveScene = this.ItIsAnAdditiveScene;
-		if (itIsAnAdditiveScene)
+		if (this.ItIsAnAdditiveScene)
 		{
 			// Resets timeScale before the load, so the new scene does not inherit pause or slow
 			// motion.
@@ -107,11 +100,9 @@ public class ButtonCharacterExitToMainMenu : MonoBehaviour
 
 	public void SetButtonVisible(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
-			bool flag2 = this.isPressed;
-			if (flag2)
+			if (this.isPressed)
 			{
 				this.thisColor.a = 1f;
 				this.thisObject.SetRGBA(this.thisColor);
@@ -131,8 +122,7 @@ public class ButtonCharacterExitToMainMenu : MonoBehaviour
 
 	public void SetButtonBussy(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
 			this.thisColor.a = 1f;
 			this.thisObject.SetRGBA(this.thisColor);

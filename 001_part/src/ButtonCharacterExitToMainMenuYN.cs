@@ -47,16 +47,13 @@ public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
 
 	private void onGUIDown(TouchWrapper pTouch)
 	{
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				this.audioSource.Play();
 				Debug.Log(base.gameObject.name + " Began");
-				bool flag2 = !this.isPressed;
-				if (flag2)
+				if (!this.isPressed)
 				{
 					this.thisColor.a = 1f;
 					this.thisObject.SetRGBA(this.thisColor);
@@ -68,15 +65,12 @@ public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
 
 	private void onGUIUp(TouchWrapper pTouch)
 	{
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				Debug.Log(base.gameObject.name + " Ended");
-				bool flag2 = this.isPressed;
-				if (flag2)
+				if (this.isPressed)
 				{
 					this.thisColor.a = 0.85f;
 					this.thisObject.SetRGBA(this.thisColor);
@@ -97,11 +91,9 @@ public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
 
 	public void SetButtonVisible(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
-			bool flag2 = this.isPressed;
-			if (flag2)
+			if (this.isPressed)
 			{
 				this.thisColor.a = 1f;
 				this.thisObject.SetRGBA(this.thisColor);
@@ -121,8 +113,7 @@ public class ButtonCharacterExitToMainMenuYN : MonoBehaviour
 
 	public void SetButtonBussy(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
 			this.thisColor.a = 1f;
 			this.thisObject.SetRGBA(this.thisColor);

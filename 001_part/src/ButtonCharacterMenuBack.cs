@@ -42,16 +42,13 @@ public class ButtonCharacterMenuBack : MonoBehaviour
 
 	private void onGUIDown(TouchWrapper pTouch)
 	{
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				this.audioSource.Play();
 				Debug.Log(base.gameObject.name + " Began");
-				bool flag2 = !this.isPressed;
-				if (flag2)
+				if (!this.isPressed)
 				{
 					this.thisColor.a = 0.9f;
 					this.thisObject.SetRGBA(this.thisColor);
@@ -67,15 +64,12 @@ public class ButtonCharacterMenuBack : MonoBehaviour
 	/// </summary>
 	private IEnumerator onGUIUp(TouchWrapper pTouch)
 	{
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				Debug.Log(base.gameObject.name + " Ended");
-				bool flag2 = this.isPressed;
-				if (flag2)
+				if (this.isPressed)
 				{
 					this.thisColor.a = 0.5f;
 					this.thisObject.SetRGBA(this.thisColor);
@@ -91,8 +85,7 @@ public class ButtonCharacterMenuBack : MonoBehaviour
 		// The wait counts scaled time, so with timeScale at 0 the load never happens.
 		yield return new WaitForSeconds(this.timeToWaitBeforeLoading);
 		this.allowPress = true;
-		bool itIsAnAdditiveScene = this.ItIsAnAdditiveScene;
-		if (itIsAnAdditiveScene)
+		if (this.ItIsAnAdditiveScene)
 		{
 			Application.LoadLevelAdditive(this.sceneToLoad);
 		}
@@ -105,11 +98,9 @@ public class ButtonCharacterMenuBack : MonoBehaviour
 
 	public void SetButtonVisible(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
-			bool flag2 = this.isPressed;
-			if (flag2)
+			if (this.isPressed)
 			{
 				this.thisColor.a = 0.9f;
 				this.thisObject.SetRGBA(this.thisColor);
@@ -129,8 +120,7 @@ public class ButtonCharacterMenuBack : MonoBehaviour
 
 	public void SetButtonBussy(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
 			this.thisColor.a = 1f;
 			this.thisObject.SetRGBA(this.thisColor);

@@ -58,15 +58,12 @@ public class ButtonCharacterMenuImages : MonoBehaviour
 	{
 		// The image and label update below is not gated by isActive or allowPress.
 		this.audioSource.Play();
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				Debug.Log(base.gameObject.name + " Began");
-				bool flag2 = !this.isPressed;
-				if (flag2)
+				if (!this.isPressed)
 				{
 					this.thisColor.a = 0.95f;
 					this.thisObject.SetRGBA(this.thisColor);
@@ -76,8 +73,7 @@ public class ButtonCharacterMenuImages : MonoBehaviour
 		}
 		// Values 1, 2 and 3 select Hard, Very Hard and Easy; any other value, including 0 or a
 		// negative, falls through to image 4 and Normal.
-		bool flag3 = this.playerTextToShow == 1;
-		if (flag3)
+		if (this.playerTextToShow == 1)
 		{
 			this.TextImage1.SetActiveRecursively(true);
 			this.TextImage2.SetActiveRecursively(false);
@@ -87,8 +83,7 @@ public class ButtonCharacterMenuImages : MonoBehaviour
 		}
 		else
 		{
-			bool flag4 = this.playerTextToShow == 2;
-			if (flag4)
+			if (this.playerTextToShow == 2)
 			{
 				this.TextImage1.SetActiveRecursively(false);
 				this.TextImage2.SetActiveRecursively(true);
@@ -98,8 +93,7 @@ public class ButtonCharacterMenuImages : MonoBehaviour
 			}
 			else
 			{
-				bool flag5 = this.playerTextToShow == 3;
-				if (flag5)
+				if (this.playerTextToShow == 3)
 				{
 					this.TextImage1.SetActiveRecursively(false);
 					this.TextImage2.SetActiveRecursively(false);
@@ -121,15 +115,12 @@ public class ButtonCharacterMenuImages : MonoBehaviour
 
 	private void onGUIUp(TouchWrapper pTouch)
 	{
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				Debug.Log(base.gameObject.name + " Ended");
-				bool flag2 = this.isPressed;
-				if (flag2)
+				if (this.isPressed)
 				{
 					this.thisColor.a = 0.8f;
 					this.thisObject.SetRGBA(this.thisColor);

@@ -35,12 +35,10 @@ public class ButtonStates : MonoBehaviour
 	private void onGUIDown(TouchWrapper pTouch)
 	{
 		// isActive starts false, so presses are ignored until SetIsActive(true) is called.
-		bool flag = this.isActive && this.allowPress;
-		if (flag)
+		if (this.isActive && this.allowPress)
 		{
 			this.isPressed = true;
-			bool debugOn = this.DebugOn;
-			if (debugOn)
+			if (this.DebugOn)
 			{
 				Debug.Log(base.gameObject.name + " Began");
 			}
@@ -55,14 +53,12 @@ public class ButtonStates : MonoBehaviour
 	/// </summary>
 	private void onGUIUp(TouchWrapper pTouch)
 	{
-		bool debugOn = this.DebugOn;
-		if (debugOn)
+		if (this.DebugOn)
 		{
 			Debug.Log(base.gameObject.name + " THIS SHIT IS AUTO-FIRING OOOOFFFFFFFFFFF");
 		}
 		this.isPressed = false;
-		bool debugOn2 = this.DebugOn;
-		if (debugOn2)
+		if (this.DebugOn)
 		{
 			Debug.Log(base.gameObject.name + " Ended");
 		}
@@ -81,11 +77,9 @@ public class ButtonStates : MonoBehaviour
 	/// </summary>
 	public void SetButtonVisible(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
-			bool flag2 = this.isPressed;
-			if (flag2)
+			if (this.isPressed)
 			{
 				this.thisColor.a = 1f;
 				this.thisObject.SetRGBA(this.thisColor);
@@ -105,8 +99,7 @@ public class ButtonStates : MonoBehaviour
 
 	public void SetButtonBussy(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
 			this.thisColor.a = 1f;
 			this.thisObject.SetRGBA(this.thisColor);

@@ -38,13 +38,11 @@ public class ButtonStatesAim : MonoBehaviour
 	{
 		// The isPressed check stops a second onGUIDown during the same touch from flipping aim
 		// back.
-		bool flag = this.allowAim && !this.isPressed;
-		if (flag)
+		if (this.allowAim && !this.isPressed)
 		{
 			this.isPressed = true;
-			bool flag2 = this.allowSwitch;
 			// allowSwitch true means aim is off, so this touch turns it on.
-			if (flag2)
+			if (this.allowSwitch)
 			{
 				Debug.Log(base.gameObject.name + " On");
 				this.thisColor.a = 1f;

@@ -25,8 +25,7 @@ public class ButtonStatesB180 : MonoBehaviour
 		this.thisColor = this.thisObject.Tint;
 		// Only the object named exactly "b180" is shown at half alpha on start, so a renamed copy
 		// keeps its original tint.
-		bool flag = base.gameObject.name == "b180";
-		if (flag)
+		if (base.gameObject.name == "b180")
 		{
 			this.SetButtonVisible(true);
 		}
@@ -44,11 +43,9 @@ public class ButtonStatesB180 : MonoBehaviour
 
 	public void SetButtonVisible(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
-			bool flag2 = this.isPressed;
-			if (flag2)
+			if (this.isPressed)
 			{
 				this.thisColor.a = 1f;
 				this.thisObject.SetRGBA(this.thisColor);
@@ -68,8 +65,7 @@ public class ButtonStatesB180 : MonoBehaviour
 
 	public void SetButtonBussy(bool mVal)
 	{
-		bool flag = mVal;
-		if (flag)
+		if (mVal)
 		{
 			this.thisColor.a = 1f;
 			this.thisObject.SetRGBA(this.thisColor);

@@ -46,15 +46,12 @@ public class ButtonStatesMenu : MonoBehaviour
 	{
 		// isActive is never set in this class and starts false, so the highlight code here runs
 		// only if something else changes it.
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				Debug.Log(base.gameObject.name + " Began");
-				bool flag2 = !this.isPressed;
-				if (flag2)
+				if (!this.isPressed)
 				{
 					this.thisColor.a = 1f;
 					this.thisObject.SetRGBA(this.thisColor);
@@ -67,15 +64,12 @@ public class ButtonStatesMenu : MonoBehaviour
 	private void onGUIUp(TouchWrapper pTouch)
 	{
 		Debug.Log("OPEN MENU");
-		bool isActive = this.isActive;
-		if (isActive)
+		if (this.isActive)
 		{
-			bool flag = this.allowPress;
-			if (flag)
+			if (this.allowPress)
 			{
 				Debug.Log(base.gameObject.name + " Ended");
-				bool flag2 = this.isPressed;
-				if (flag2)
+				if (this.isPressed)
 				{
 					// On release the button rests at 0.75 alpha, not the 0.5 idle used by the fire
 					// button.

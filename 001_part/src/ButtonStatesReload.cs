@@ -29,8 +29,7 @@ public class ButtonStatesReload : MonoBehaviour
 	{
 		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
 		this.thisColor = this.thisObject.Tint;
-		bool flag = this.hideReload;
-		if (flag)
+		if (this.hideReload)
 		{
 			this.thisColor.a = 0f;
 			this.thisObject.SetRGBA(this.thisColor);
@@ -43,16 +42,14 @@ public class ButtonStatesReload : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		bool flag = this.hideReload;
-		if (flag)
+		if (this.hideReload)
 		{
 			this.thisColor.a = 0f;
 			this.thisObject.SetRGBA(this.thisColor);
 		}
 		else
 		{
-			bool flag2 = this.isPressed;
-			if (flag2)
+			if (this.isPressed)
 			{
 				this.thisColor.a = 1f;
 				this.thisObject.SetRGBA(this.thisColor);
@@ -82,13 +79,11 @@ public class ButtonStatesReload : MonoBehaviour
 
 	private void onGUIDown(TouchWrapper pTouch)
 	{
-		bool flag = this.allowReload;
-		if (flag)
+		if (this.allowReload)
 		{
 			Debug.Log(base.gameObject.name + " Began");
 			// Touches during the latch are ignored, so only one timer runs per reload.
-			bool flag2 = !this.isPressed;
-			if (flag2)
+			if (!this.isPressed)
 			{
 				this.isPressed = true;
 				base.StartCoroutine(this.CustomWait(this.customWaitTime));
@@ -101,8 +96,7 @@ public class ButtonStatesReload : MonoBehaviour
 	/// </summary>
 	private void onGUIUp(TouchWrapper pTouch)
 	{
-		bool flag = this.allowReload;
-		if (flag)
+		if (this.allowReload)
 		{
 			Debug.Log(base.gameObject.name + " Ended");
 		}

@@ -33,8 +33,7 @@ public class ButtonStatesStick : MonoBehaviour
 	{
 		this.thisObject = (GUIQuadObj)base.gameObject.GetComponent(typeof(GUIQuadObj));
 		this.thisColor = this.thisObject.Tint;
-		bool flag = base.gameObject.name == "bPad" || base.gameObject.name == "bPadStick";
-		if (flag)
+		if (base.gameObject.name == "bPad" || base.gameObject.name == "bPadStick")
 		{
 			this.isPad = true;
 		}
@@ -46,25 +45,22 @@ public class ButtonStatesStick : MonoBehaviour
 	/// </summary>
 	public void CustomUpdate(bool leftStickD, int posX, int posY)
 	{
-		bool flag = leftStickD;
-		if (flag)
+		if (leftStickD)
 		{
-			bool flag2 = !this.isPressed;
-			if (flag2)
+			if (!this.isPressed)
 			{
 				Debug.Log(base.gameObject.name + " Begin");
 				this.thisColor.a = 1f;
 				this.thisObject.SetRGBA(this.thisColor);
 				this.isPressed = true;
 			}
-			this.fingerCPos.x = (float)posX;
+			this.fingerCPos.x = posX;
 			// Flips Y to the GUI's coordinate space: y' = 305 - posY, so a touch at y=60 gives
 			// 245, the rest height.
-			this.fingerCPos.y = (float)(-(float)posY + 305);
+			this.fingerCPos.y = 305 - posY;
 			this.fingerDir = this.fingerCPos - this.fingerSPos;
 			// Past 53 units the knob is pinned to the circle edge in the finger's direction.
-			bool flag3 = this.fingerDir.magnitude > 53f;
-			if (flag3)
+			if (this.fingerDir.magnitude > 53f)
 			{
 				// The 2D offset is stored in x/z with y zeroed, so after Normalize, x and z hold
 				// the unit direction.
@@ -76,8 +72,8 @@ public class ButtonStatesStick : MonoBehaviour
 				this.fingerCPos.x = this.fingerDirN.x * 53f;
 				this.fingerCPos.y = this.fingerDirN.y + this.fingerDirN.z * 53f;
 				// Example: a finger at (175,245) gives dir (1,0), so x = 53 + 75 = 128.
-				this.fingerCPos.x = this.fingerCPos.x + 75f;
-				this.fingerCPos.y = this.fingerCPos.y + 245f;
+				this.fingerCPos.x = this.fingerCPos.x + this.fingerSPos.x;
+				this.fingerCPos.y = this.fingerCPos.y + this.fingerSPos.y;
 				this.thisObject.Location = this.fingerCPos;
 			}
 			else
@@ -87,8 +83,7 @@ public class ButtonStatesStick : MonoBehaviour
 		}
 		else
 		{
-			bool flag4 = this.isPressed;
-			if (flag4)
+			if (this.isPressed)
 			{
 				Debug.Log(base.gameObject.name + " Ended");
 				this.thisColor.a = 0.5f;

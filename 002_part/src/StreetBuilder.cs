@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 using Array = UnityScript.Lang.Array;
 
@@ -76,10 +75,9 @@ public class StreetBuilder : MonoBehaviour
 	/// </summary>
 	public virtual void Awake()
 	{
-		bool key = true;
 		// On first run there is no saved key, so level 1 is stored and the field keeps its default
 		// of 1.
-		if (PlayerPrefs.HasKey("Level Index") == key)
+		if (PlayerPrefs.HasKey("Level Index"))
 		{
 			LoadStreetBuilderState();
 		}
@@ -89,7 +87,7 @@ public class StreetBuilder : MonoBehaviour
 		}
 		if (Debug)
 		{
-			MonoBehaviour.print(RuntimeServices.op_Addition("Level Index is: ", levelIndex));
+			MonoBehaviour.print("Level Index is: " + levelIndex);
 		}
 		// In demo mode, levels past 2 send the player to scene 1 instead of building the street.
 		if (!isDemo && PlayerPrefs.GetInt("demoMode") == 1 && levelIndex > 2)
@@ -105,18 +103,18 @@ public class StreetBuilder : MonoBehaviour
 		street = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/street/streetPrefab", typeof(GameObject)));
 		streetA = (GameObject)UnityEngine.Object.Instantiate(street, Vector3.zero, Quaternion.identity);
 		streetB = (GameObject)UnityEngine.Object.Instantiate(street, Vector3.zero, Quaternion.identity);
-		streetEmpty1 = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/street/streetEmpty", typeof(GameObject)));
-		intersectA1 = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/street/intersection2", typeof(GameObject)));
-		intersectLevelEnd = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/street/intersectionP", typeof(GameObject)));
-		intersectCrater1 = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/street/streetCraterP", typeof(GameObject)));
-		barrage1 = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/street/barrage", typeof(GameObject)));
+		streetEmpty1 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/street/streetEmpty", typeof(GameObject)));
+		intersectA1 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/street/intersection2", typeof(GameObject)));
+		intersectLevelEnd = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/street/intersectionP", typeof(GameObject)));
+		intersectCrater1 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/street/streetCraterP", typeof(GameObject)));
+		barrage1 = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/street/barrage", typeof(GameObject)));
 		// These pickup objects are only templates to copy from. PositionStreets destroys them at
 		// its end, so every copy must be made before that point.
-		streetItemAmmo = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/itemsPickup/triggerAmmoP", typeof(GameObject)));
-		streetItemBandage = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/itemsPickup/triggerBandageP", typeof(GameObject)));
-		streetItemEnergy = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/itemsPickup/triggerEnergyP", typeof(GameObject)));
-		streetItemMedKit = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/itemsPickup/triggerMedKitP", typeof(GameObject)));
-		streetItemAdrenaline = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load("prefabs/itemsPickup/triggerAdrenalineP", typeof(GameObject)));
+		streetItemAmmo = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/itemsPickup/triggerAmmoP", typeof(GameObject)));
+		streetItemBandage = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/itemsPickup/triggerBandageP", typeof(GameObject)));
+		streetItemEnergy = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/itemsPickup/triggerEnergyP", typeof(GameObject)));
+		streetItemMedKit = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/itemsPickup/triggerMedKitP", typeof(GameObject)));
+		streetItemAdrenaline = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/itemsPickup/triggerAdrenalineP", typeof(GameObject)));
 		// PlaceBuildingsPerStreet chooses its branches by these exact names. Renaming a street
 		// changes which building slots it fills.
 		street.name = "Street";
@@ -261,11 +259,11 @@ public class StreetBuilder : MonoBehaviour
 		int randomCarPosID = (int)Mathf.Round(UnityEngine.Random.Range(2, 7));
 		if (eolStreet == 1)
 		{
-			bossHordeTriggerTrans.transform.position = streetA.transform.Find(RuntimeServices.op_Addition("carPos", randomCarPosID)).position;
+			bossHordeTriggerTrans.transform.position = streetA.transform.Find("carPos" + randomCarPosID).position;
 		}
 		else
 		{
-			bossHordeTriggerTrans.transform.position = streetB.transform.Find(RuntimeServices.op_Addition("carPos", randomCarPosID)).position;
+			bossHordeTriggerTrans.transform.position = streetB.transform.Find("carPos" + randomCarPosID).position;
 		}
 		GameObject triggerItem = null;
 		// Half the time the crater gets ammo. Otherwise the generator is reseeded with level+20,
@@ -292,24 +290,21 @@ public class StreetBuilder : MonoBehaviour
 		// the item follows it.
 		triggerItem.transform.parent = intersectCrater1.transform.Find("streetCraterItem1").transform;
 		triggerItem.transform.localPosition = Vector3.zero;
-		triggerItem.transform.eulerAngles = new Vector3(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
+		triggerItem.transform.eulerAngles = new Vector3(0f, UnityEngine.Random.Range(0, 360), 0f);
 		// Local x of the crater item marker is 9..39, since the integer upper bound is excluded.
-		int randTempX = UnityEngine.Random.Range(9, 40);
 		Vector3 tempV3 = intersectCrater1.transform.Find("streetCraterItem1").transform.localPosition;
-		tempV3.x = (float)randTempX;
+		tempV3.x = UnityEngine.Random.Range(9, 40);
 		intersectCrater1.transform.Find("streetCraterItem1").transform.localPosition = tempV3;
 		if (Mathf.Round(UnityEngine.Random.Range(1, 3)) == 1)
 		{
-			int temppos = UnityEngine.Random.Range(60, 76);
 			Vector3 tempVector = intersectCrater1.transform.Find("streetCraterItem1").transform.localPosition;
-			tempVector.z = (float)temppos;
+			tempVector.z = UnityEngine.Random.Range(60, 76);
 			intersectCrater1.transform.Find("streetCraterItem1").transform.localPosition = tempVector;
 		}
 		else
 		{
-			int temppos = UnityEngine.Random.Range(-60, -76);
 			Vector3 tempVector = intersectCrater1.transform.Find("streetCraterItem1").transform.localPosition;
-			tempVector.z = temppos;
+			tempVector.z = UnityEngine.Random.Range(-60, -76);
 			intersectCrater1.transform.Find("streetCraterItem1").transform.localPosition = tempVector;
 		}
 		// Destroys the pickup templates created in Awake. Only copies made before this line stay
@@ -355,7 +350,7 @@ public class StreetBuilder : MonoBehaviour
 				{
 					MonoBehaviour.print("Add Building Industrial");
 				}
-				tempPrefabB = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("prefabs/buildings/industrials/ind", randomInt), "p"), typeof(GameObject)));
+				tempPrefabB = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/buildings/industrials/ind" + randomInt + "p", typeof(GameObject)));
 				buildingPrefabList.Add(tempPrefabB);
 			}
 			else if (randomInt > 10 && randomInt <= 20)
@@ -364,7 +359,7 @@ public class StreetBuilder : MonoBehaviour
 				{
 					MonoBehaviour.print("Add Building Tall");
 				}
-				tempPrefabB = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("prefabs/buildings/talls1/tall", randomInt - 10), "p"), typeof(GameObject)));
+				tempPrefabB = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/buildings/talls1/tall" + (randomInt - 10) + "p", typeof(GameObject)));
 				buildingPrefabList.Add(tempPrefabB);
 			}
 			else if (randomInt > 20 && randomInt <= 30)
@@ -373,7 +368,7 @@ public class StreetBuilder : MonoBehaviour
 				{
 					MonoBehaviour.print("Add Building TallApp");
 				}
-				tempPrefabB = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("prefabs/buildings/talls2/tallapp", randomInt - 20), "p"), typeof(GameObject)));
+				tempPrefabB = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/buildings/talls2/tallapp" + (randomInt - 20) + "p", typeof(GameObject)));
 				buildingPrefabList.Add(tempPrefabB);
 			}
 			else if (randomInt > 30 && randomInt <= 40)
@@ -382,18 +377,13 @@ public class StreetBuilder : MonoBehaviour
 				{
 					MonoBehaviour.print("Add Building Shop");
 				}
-				tempPrefabB = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("prefabs/buildings/shops/shop", randomInt - 30), "p"), typeof(GameObject)));
+				tempPrefabB = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/buildings/shops/shop" + (randomInt - 30) + "p", typeof(GameObject)));
 				buildingPrefabList.Add(tempPrefabB);
 			}
 			// Buildings face the street, turned half a turn from its rotation.
 			tempPrefabB.transform.eulerAngles = streetP.transform.eulerAngles;
 			tempPrefabB.transform.Rotate(0f, 180f, 0f);
-			object tempObj2 = buildingPrefabList[c];
-			if (!(tempObj2 is GameObject))
-			{
-				tempObj2 = RuntimeServices.Coerce(tempObj2, typeof(GameObject));
-			}
-			currentBuilding = (GameObject)tempObj2;
+			currentBuilding = (GameObject)buildingPrefabList[c];
 			// The first building starts at "left1". On side streets it may instead copy a corner
 			// building from an earlier street so the corner at the intersection matches.
 			if (c == 0)
@@ -429,13 +419,8 @@ public class StreetBuilder : MonoBehaviour
 							// Copies StreetA's latest left building and starts StreetB at the far
 							// end of StreetA's last right-side building (lastBuildingR is left
 							// from the previous call).
-							buildingPrefabList[0] = (GameObject)UnityEngine.Object.Instantiate(this.allbuilding);
-							object tempObj4 = buildingPrefabList[0];
-							if (!(tempObj4 is GameObject))
-							{
-								tempObj4 = RuntimeServices.Coerce(tempObj4, typeof(GameObject));
-							}
-							currentBuilding = (GameObject)tempObj4;
+							buildingPrefabList[0] = UnityEngine.Object.Instantiate(this.allbuilding);
+							currentBuilding = (GameObject)buildingPrefabList[0];
 							currentBuilding.transform.position = this.lastBuildingR.transform.Find("right").position;
 							currentBuilding.transform.eulerAngles = streetP.transform.eulerAngles;
 							currentBuilding.transform.Rotate(0f, 180f, 0f);
@@ -448,13 +433,8 @@ public class StreetBuilder : MonoBehaviour
 							UnityEngine.Object.Destroy(currentBuilding);
 							// Copies the main street's latest left building so this street's first
 							// building matches the corner it joins.
-							buildingPrefabList[0] = (GameObject)UnityEngine.Object.Instantiate(this.sllbuilding);
-							object tempObj6 = buildingPrefabList[0];
-							if (!(tempObj6 is GameObject))
-							{
-								tempObj6 = RuntimeServices.Coerce(tempObj6, typeof(GameObject));
-							}
-							currentBuilding = (GameObject)tempObj6;
+							buildingPrefabList[0] = UnityEngine.Object.Instantiate(this.sllbuilding);
+							currentBuilding = (GameObject)buildingPrefabList[0];
 							currentBuilding.transform.position = this.sllbuilding.transform.Find("right").position;
 							currentBuilding.transform.eulerAngles = streetP.transform.eulerAngles;
 							currentBuilding.transform.Rotate(0f, 180f, 0f);
@@ -469,13 +449,8 @@ public class StreetBuilder : MonoBehaviour
 						if (streetP.name == "StreetA")
 						{
 							UnityEngine.Object.Destroy(currentBuilding);
-							buildingPrefabList[0] = (GameObject)UnityEngine.Object.Instantiate(this.sllbuilding);
-							object tempObj8 = buildingPrefabList[0];
-							if (!(tempObj8 is GameObject))
-							{
-								tempObj8 = RuntimeServices.Coerce(tempObj8, typeof(GameObject));
-							}
-							currentBuilding = (GameObject)tempObj8;
+							buildingPrefabList[0] = UnityEngine.Object.Instantiate(this.sllbuilding);
+							currentBuilding = (GameObject)buildingPrefabList[0];
 							currentBuilding.transform.position = this.sllbuilding.transform.Find("right").position;
 							currentBuilding.transform.eulerAngles = streetP.transform.eulerAngles;
 							currentBuilding.transform.Rotate(0f, 180f, 0f);
@@ -483,13 +458,8 @@ public class StreetBuilder : MonoBehaviour
 						if (streetP.name == "StreetB")
 						{
 							UnityEngine.Object.Destroy(currentBuilding);
-							buildingPrefabList[0] = (GameObject)UnityEngine.Object.Instantiate(this.allbuilding);
-							object tempObj10 = buildingPrefabList[0];
-							if (!(tempObj10 is GameObject))
-							{
-								tempObj10 = RuntimeServices.Coerce(tempObj10, typeof(GameObject));
-							}
-							currentBuilding = (GameObject)tempObj10;
+							buildingPrefabList[0] = UnityEngine.Object.Instantiate(this.allbuilding);
+							currentBuilding = (GameObject)buildingPrefabList[0];
 							currentBuilding.transform.position = this.lastBuildingR.transform.Find("right").position;
 							currentBuilding.transform.eulerAngles = streetP.transform.eulerAngles;
 							currentBuilding.transform.Rotate(0f, 180f, 0f);
@@ -503,37 +473,17 @@ public class StreetBuilder : MonoBehaviour
 				// these.
 				if (streetP.name == "Street")
 				{
-					object tempObj17 = buildingPrefabList[c];
-					if (!(tempObj17 is GameObject))
-					{
-						tempObj17 = RuntimeServices.Coerce(tempObj17, typeof(GameObject));
-					}
-					this.sllbuilding = (GameObject)tempObj17;
+					this.sllbuilding = (GameObject)buildingPrefabList[c];
 				}
 				else if (streetP.name == "StreetA")
 				{
-					object tempObj16 = buildingPrefabList[c];
-					if (!(tempObj16 is GameObject))
-					{
-						tempObj16 = RuntimeServices.Coerce(tempObj16, typeof(GameObject));
-					}
-					this.allbuilding = (GameObject)tempObj16;
+					this.allbuilding = (GameObject)buildingPrefabList[c];
 				}
 				else
 				{
-					object tempObj15 = buildingPrefabList[c];
-					if (!(tempObj15 is GameObject))
-					{
-						tempObj15 = RuntimeServices.Coerce(tempObj15, typeof(GameObject));
-					}
-					this.bllbuilding = (GameObject)tempObj15;
+					this.bllbuilding = (GameObject)buildingPrefabList[c];
 				}
-				object tempObj11 = buildingPrefabList[c - 1];
-				if (!(tempObj11 is GameObject))
-				{
-					tempObj11 = RuntimeServices.Coerce(tempObj11, typeof(GameObject));
-				}
-				lastBuilding = (GameObject)tempObj11;
+				lastBuilding = (GameObject)buildingPrefabList[c - 1];
 				// Each building starts at the previous one's "right" marker, so buildings join end
 				// to end.
 				currentBuilding.transform.position = lastBuilding.transform.Find("right").position;
@@ -557,19 +507,9 @@ public class StreetBuilder : MonoBehaviour
 			{
 				if (streetP.name == "StreetB")
 				{
-					object tempObj24 = buildingPrefabList[c];
-					if (!(tempObj24 is UnityEngine.Object))
-					{
-						tempObj24 = RuntimeServices.Coerce(tempObj24, typeof(UnityEngine.Object));
-					}
-					UnityEngine.Object.Destroy((UnityEngine.Object)tempObj24);
-					buildingPrefabList[c] = (GameObject)UnityEngine.Object.Instantiate(this.slfbuilding);
-					object tempObj25 = buildingPrefabList[c];
-					if (!(tempObj25 is GameObject))
-					{
-						tempObj25 = RuntimeServices.Coerce(tempObj25, typeof(GameObject));
-					}
-					currentBuilding = (GameObject)tempObj25;
+					UnityEngine.Object.Destroy((UnityEngine.Object)buildingPrefabList[c]);
+					buildingPrefabList[c] = UnityEngine.Object.Instantiate(this.slfbuilding);
+					currentBuilding = (GameObject)buildingPrefabList[c];
 					currentBuilding.transform.position = lastBuilding.transform.Find("right").position;
 					currentBuilding.transform.Rotate(0f, 90f, 0f);
 					GameObject sr3 = (GameObject)UnityEngine.Object.Instantiate(this.sllbuilding);
@@ -579,9 +519,8 @@ public class StreetBuilder : MonoBehaviour
 					GameObject sr6 = (GameObject)UnityEngine.Object.Instantiate(this.alfbuilding);
 					sr6.transform.eulerAngles = streetP.transform.eulerAngles;
 					// A negative z scale mirrors the copy so it faces the other way at the corner.
-					float tempFloat = -sr6.transform.localScale.z;
 					Vector3 tempVector3 = sr6.transform.localScale;
-					tempVector3.z = tempFloat;
+					tempVector3.z = -sr6.transform.localScale.z;
 					sr6.transform.localScale = tempVector3;
 				}
 			}
@@ -593,33 +532,21 @@ public class StreetBuilder : MonoBehaviour
 					sr7.transform.position = streetP.transform.Find("left2").position;
 					sr7.transform.eulerAngles = streetP.transform.eulerAngles;
 					sr7.transform.Rotate(0f, -90f, 0f);
-					float tempFloat2 = sr7.transform.localPosition.z - 2f;
 					Vector3 tempVector4 = sr7.transform.localPosition;
-					tempVector4.z = tempFloat2;
+					tempVector4.z = sr7.transform.localPosition.z - 2f;
 					sr7.transform.localPosition = tempVector4;
 				}
 				if (streetP.name == "StreetB")
 				{
-					object tempObj29 = buildingPrefabList[c];
-					if (!(tempObj29 is UnityEngine.Object))
-					{
-						tempObj29 = RuntimeServices.Coerce(tempObj29, typeof(UnityEngine.Object));
-					}
-					UnityEngine.Object.Destroy((UnityEngine.Object)tempObj29);
-					buildingPrefabList[c] = (GameObject)UnityEngine.Object.Instantiate(this.slfbuilding);
-					object tempObj30 = buildingPrefabList[c];
-					if (!(tempObj30 is GameObject))
-					{
-						tempObj30 = RuntimeServices.Coerce(tempObj30, typeof(GameObject));
-					}
-					currentBuilding = (GameObject)tempObj30;
+					UnityEngine.Object.Destroy((UnityEngine.Object)buildingPrefabList[c]);
+					buildingPrefabList[c] = UnityEngine.Object.Instantiate(this.slfbuilding);
+					currentBuilding = (GameObject)buildingPrefabList[c];
 					currentBuilding.transform.position = lastBuilding.transform.Find("right").position;
 					currentBuilding.transform.Rotate(0f, 90f, 0f);
 					GameObject sr10 = (GameObject)UnityEngine.Object.Instantiate(this.blfbuilding);
 					sr10.transform.eulerAngles = streetP.transform.eulerAngles;
-					float tempFloat3 = -sr10.transform.localScale.z;
 					Vector3 tempVector5 = sr10.transform.localScale;
-					tempVector5.z = tempFloat3;
+					tempVector5.z = -sr10.transform.localScale.z;
 					sr10.transform.localScale = tempVector5;
 					sr10.transform.Rotate(0f, 90f, 0f);
 				}
@@ -632,18 +559,16 @@ public class StreetBuilder : MonoBehaviour
 					sr13.transform.position = streetP.transform.Find("left2").position;
 					sr13.transform.eulerAngles = streetP.transform.eulerAngles;
 					sr13.transform.Rotate(0f, -90f, 0f);
-					float tempFloat4 = sr13.transform.localPosition.x - 2f;
 					Vector3 tempVector6 = sr13.transform.localPosition;
-					tempVector6.x = tempFloat4;
+					tempVector6.x = sr13.transform.localPosition.x - 2f;
 					sr13.transform.localPosition = tempVector6;
 					GameObject sl29 = (GameObject)UnityEngine.Object.Instantiate(this.slfbuilding);
 					// streetRight2Pos comes from the main street's "right2" marker, saved when the
 					// main street was built. This branch therefore depends on the main street
 					// having been filled first.
 					sl29.transform.position = streetRight2Pos;
-					float tempFloat5 = -sl29.transform.localScale.z;
 					Vector3 tempVector7 = sl29.transform.localScale;
-					tempVector7.z = tempFloat5;
+					tempVector7.z = -sl29.transform.localScale.z;
 					sl29.transform.localScale = tempVector7;
 					sl29.transform.Rotate(0f, 90f, 0f);
 				}
@@ -653,9 +578,8 @@ public class StreetBuilder : MonoBehaviour
 			// (104.5-4.5)/100*1 = 1.0.
 			streetLefttoRight = Vector3.Distance(streetP.transform.Find("left").position, streetP.transform.Find("right").position);
 			streetLeft1toCBuildingRight = Vector3.Distance(streetP.transform.Find("left1").position, currentBuilding.transform.Find("right").position);
-			float tempFloat6 = ((streetLeft1toCBuildingRight - 4.5f) / streetLefttoRight) * streetP.transform.localScale.x;
 			Vector3 tempVector8 = streetP.transform.localScale;
-			tempVector8.x = tempFloat6;
+			tempVector8.x = ((streetLeft1toCBuildingRight - 4.5f) / streetLefttoRight) * streetP.transform.localScale.x;
 			streetP.transform.localScale = tempVector8;
 			// Index of the last building that is kept. If no building passes "right1" within 20
 			// tries, this stays at its start value of 1.
@@ -667,41 +591,24 @@ public class StreetBuilder : MonoBehaviour
 					GameObject sr27 = (GameObject)UnityEngine.Object.Instantiate(this.allbuilding);
 					sr27.transform.position = this.allbuilding.transform.Find("right").position;
 					sr27.transform.Rotate(0f, -90f, 0f);
-					object tempObj26 = buildingPrefabList[0];
-					if (!(tempObj26 is UnityEngine.Object))
-					{
-						tempObj26 = RuntimeServices.Coerce(tempObj26, typeof(UnityEngine.Object));
-					}
-					GameObject sr30 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)tempObj26);
+					GameObject sr30 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)buildingPrefabList[0]);
 					sr30.transform.position = streetP.transform.Find("right2").position;
 					sr30.transform.Rotate(0f, 90f, 0f);
-					float tempFloat7 = -sr30.transform.localScale.z;
 					Vector3 tempVector9 = sr30.transform.localScale;
-					tempVector9.z = tempFloat7;
+					tempVector9.z = -sr30.transform.localScale.z;
 					sr30.transform.localScale = tempVector9;
 				}
 				if (streetP.name == "StreetB")
 				{
-					object tempObj28 = buildingPrefabList[c];
-					if (!(tempObj28 is GameObject))
-					{
-						tempObj28 = RuntimeServices.Coerce(tempObj28, typeof(GameObject));
-					}
-					currentBuilding = (GameObject)tempObj28;
+					currentBuilding = (GameObject)buildingPrefabList[c];
 					GameObject sr33 = (GameObject)UnityEngine.Object.Instantiate(this.currentBuilding);
 					sr33.transform.position = currentBuilding.transform.Find("right").position;
 					sr33.transform.Rotate(0f, -90f, 0f);
-					object tempObj27 = buildingPrefabList[0];
-					if (!(tempObj27 is UnityEngine.Object))
-					{
-						tempObj27 = RuntimeServices.Coerce(tempObj27, typeof(UnityEngine.Object));
-					}
-					GameObject sr4 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)tempObj27);
+					GameObject sr4 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)buildingPrefabList[0]);
 					sr4.transform.position = streetP.transform.Find("right2").position;
 					sr4.transform.Rotate(0f, 90f, 0f);
-					float tempFloat8 = -sr4.transform.localScale.z;
 					Vector3 tempVector10 = sr4.transform.localScale;
-					tempVector10.z = tempFloat8;
+					tempVector10.z = -sr4.transform.localScale.z;
 					sr4.transform.localScale = tempVector10;
 				}
 			}
@@ -712,41 +619,24 @@ public class StreetBuilder : MonoBehaviour
 					GameObject sr16 = (GameObject)UnityEngine.Object.Instantiate(this.allbuilding);
 					sr16.transform.position = this.allbuilding.transform.Find("right").position;
 					sr16.transform.Rotate(0f, -90f, 0f);
-					object tempObj32 = buildingPrefabList[0];
-					if (!(tempObj32 is UnityEngine.Object))
-					{
-						tempObj32 = RuntimeServices.Coerce(tempObj32, typeof(UnityEngine.Object));
-					}
-					GameObject sr19 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)tempObj32);
+					GameObject sr19 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)buildingPrefabList[0]);
 					sr19.transform.position = streetP.transform.Find("right2").position;
 					sr19.transform.Rotate(0f, 90f, 0f);
-					float tempFloat9 = -sr19.transform.localScale.z;
 					Vector3 tempVector11 = sr19.transform.localScale;
-					tempVector11.z = tempFloat9;
+					tempVector11.z = -sr19.transform.localScale.z;
 					sr19.transform.localScale = tempVector11;
 				}
 				if (streetP.name == "StreetB")
 				{
-					object tempObj34 = buildingPrefabList[c];
-					if (!(tempObj34 is GameObject))
-					{
-						tempObj34 = RuntimeServices.Coerce(tempObj34, typeof(GameObject));
-					}
-					currentBuilding = (GameObject)tempObj34;
+					currentBuilding = (GameObject)buildingPrefabList[c];
 					GameObject sr36 = (GameObject)UnityEngine.Object.Instantiate(this.currentBuilding);
 					sr36.transform.position = currentBuilding.transform.Find("right").position;
 					sr36.transform.Rotate(0f, -90f, 0f);
-					object tempObj35 = buildingPrefabList[0];
-					if (!(tempObj35 is UnityEngine.Object))
-					{
-						tempObj35 = RuntimeServices.Coerce(tempObj35, typeof(UnityEngine.Object));
-					}
-					GameObject sr37 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)tempObj35);
+					GameObject sr37 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)buildingPrefabList[0]);
 					sr37.transform.position = streetP.transform.Find("right2").position;
 					sr37.transform.Rotate(0f, 90f, 0f);
-					float tempFloat10 = -sr37.transform.localScale.z;
 					Vector3 tempVector12 = sr37.transform.localScale;
-					tempVector12.z = tempFloat10;
+					tempVector12.z = -sr37.transform.localScale.z;
 					sr37.transform.localScale = tempVector12;
 				}
 			}
@@ -757,41 +647,24 @@ public class StreetBuilder : MonoBehaviour
 					GameObject sr22 = (GameObject)UnityEngine.Object.Instantiate(this.allbuilding);
 					sr22.transform.position = this.allbuilding.transform.Find("right").position;
 					sr22.transform.Rotate(0f, -90f, 0f);
-					object tempObj37 = buildingPrefabList[0];
-					if (!(tempObj37 is UnityEngine.Object))
-					{
-						tempObj37 = RuntimeServices.Coerce(tempObj37, typeof(UnityEngine.Object));
-					}
-					GameObject sr23 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)tempObj37);
+					GameObject sr23 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)buildingPrefabList[0]);
 					sr23.transform.position = streetP.transform.Find("right2").position;
 					sr23.transform.Rotate(0f, 90f, 0f);
-					float tempFloat11 = -sr23.transform.localScale.z;
 					Vector3 tempVector13 = sr23.transform.localScale;
-					tempVector13.z = tempFloat11;
+					tempVector13.z = -sr23.transform.localScale.z;
 					sr23.transform.localScale = tempVector13;
 				}
 				if (streetP.name == "StreetB")
 				{
-					object tempObj42 = buildingPrefabList[c];
-					if (!(tempObj42 is GameObject))
-					{
-						tempObj42 = RuntimeServices.Coerce(tempObj42, typeof(GameObject));
-					}
-					currentBuilding = (GameObject)tempObj42;
+					currentBuilding = (GameObject)buildingPrefabList[c];
 					GameObject sr24 = (GameObject)UnityEngine.Object.Instantiate(this.currentBuilding);
 					sr24.transform.position = currentBuilding.transform.Find("right").position;
 					sr24.transform.Rotate(0f, -90f, 0f);
-					object tempObj39 = buildingPrefabList[0];
-					if (!(tempObj39 is UnityEngine.Object))
-					{
-						tempObj39 = RuntimeServices.Coerce(tempObj39, typeof(UnityEngine.Object));
-					}
-					GameObject sr25 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)tempObj39);
+					GameObject sr25 = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)buildingPrefabList[0]);
 					sr25.transform.position = streetP.transform.Find("right2").position;
 					sr25.transform.Rotate(0f, 90f, 0f);
-					float tempFloat12 = -sr25.transform.localScale.z;
 					Vector3 tempVector14 = sr25.transform.localScale;
-					tempVector14.z = tempFloat12;
+					tempVector14.z = -sr25.transform.localScale.z;
 					sr25.transform.localScale = tempVector14;
 				}
 			}
@@ -808,12 +681,7 @@ public class StreetBuilder : MonoBehaviour
 		// the street.
 		for (int cc = 0; cc <= totalBuildings; cc++)
 		{
-			object tempObj41 = buildingPrefabList[cc];
-			if (!(tempObj41 is UnityEngine.Object))
-			{
-				tempObj41 = RuntimeServices.Coerce(tempObj41, typeof(UnityEngine.Object));
-			}
-			tempPrefabB = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)tempObj41);
+			tempPrefabB = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)buildingPrefabList[cc]);
 			tempPrefabB.transform.Rotate(0f, 180f, 0f);
 			buildingList.Add(tempPrefabB);
 		}
@@ -821,39 +689,19 @@ public class StreetBuilder : MonoBehaviour
 		{
 			if (xy == 0)
 			{
-				object tempObj44 = buildingList[xy];
-				if (!(tempObj44 is GameObject))
-				{
-					tempObj44 = RuntimeServices.Coerce(tempObj44, typeof(GameObject));
-				}
-				tempPrefabB1 = (GameObject)tempObj44;
+				tempPrefabB1 = (GameObject)buildingList[xy];
 				// The opposite row starts at "right2" and chains end to end, like the left row.
 				tempPrefabB1.transform.position = streetP.transform.Find("right2").position;
 			}
 			else
 			{
-				object tempObj45 = buildingList[xy];
-				if (!(tempObj45 is GameObject))
-				{
-					tempObj45 = RuntimeServices.Coerce(tempObj45, typeof(GameObject));
-				}
-				tempPrefabB1 = (GameObject)tempObj45;
-				object tempObj46 = buildingList[xy - 1];
-				if (!(tempObj46 is GameObject))
-				{
-					tempObj46 = RuntimeServices.Coerce(tempObj46, typeof(GameObject));
-				}
-				tempPrefabB = (GameObject)tempObj46;
+				tempPrefabB1 = (GameObject)buildingList[xy];
+				tempPrefabB = (GameObject)buildingList[xy - 1];
 				tempPrefabB1.transform.position = tempPrefabB.transform.Find("right").position;
 			}
 		}
-		object tempObj47 = buildingList[totalBuildings];
-		if (!(tempObj47 is GameObject))
-		{
-			tempObj47 = RuntimeServices.Coerce(tempObj47, typeof(GameObject));
-		}
 		// The last copy on the opposite side is where the next street can continue from.
-		this.lastBuildingR = (GameObject)tempObj47;
+		this.lastBuildingR = (GameObject)buildingList[totalBuildings];
 		// Reseeds with the same value as Awake. Every street therefore gets the same pattern of
 		// removed detail pieces and the same sequence of car draws.
 		UnityEngine.Random.seed = levelIndex * 2;
@@ -865,8 +713,8 @@ public class StreetBuilder : MonoBehaviour
 			randomStreet = (int)Mathf.Round(UnityEngine.Random.Range(1, 3));
 			if (randomStreet == 1)
 			{
-				UnityEngine.Object.Destroy(streetP.transform.Find(RuntimeServices.op_Addition("street", sx)).gameObject);
-				UnityEngine.Object.Destroy(streetP.transform.Find(RuntimeServices.op_Addition("streetP", sx)).gameObject);
+				UnityEngine.Object.Destroy(streetP.transform.Find("street" + sx).gameObject);
+				UnityEngine.Object.Destroy(streetP.transform.Find("streetP" + sx).gameObject);
 			}
 		}
 		// Same coin flip for "streetN1".."streetN10".
@@ -875,7 +723,7 @@ public class StreetBuilder : MonoBehaviour
 			randomStreet = (int)Mathf.Round(UnityEngine.Random.Range(1, 3));
 			if (randomStreet == 1)
 			{
-				UnityEngine.Object.Destroy(streetP.transform.Find(RuntimeServices.op_Addition("streetN", sx)).gameObject);
+				UnityEngine.Object.Destroy(streetP.transform.Find("streetN" + sx).gameObject);
 			}
 		}
 		GameObject zombieCar = null;
@@ -886,12 +734,12 @@ public class StreetBuilder : MonoBehaviour
 		for (int c = 1; c < 9; c++)
 		{
 			randomStreet = (int)Mathf.Round(UnityEngine.Random.Range(1, 7));
-			zombieCar = (GameObject)UnityEngine.Object.Instantiate((GameObject)Resources.Load(RuntimeServices.op_Addition("prefabs/cars/carP", randomStreet), typeof(GameObject)));
+			zombieCar = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("prefabs/cars/carP" + randomStreet, typeof(GameObject)));
 			// The car is parented to its marker, so the local offsets below are relative to the
 			// marker.
-			zombieCarPos = streetP.transform.Find(RuntimeServices.op_Addition("carPos", c)).transform.localPosition;
-			zombieCarRot = streetP.transform.Find(RuntimeServices.op_Addition("carPos", c)).transform.eulerAngles;
-			zombieCar.transform.parent = streetP.transform.Find(RuntimeServices.op_Addition("carPos", c)).transform;
+			zombieCarPos = streetP.transform.Find("carPos" + c).transform.localPosition;
+			zombieCarRot = streetP.transform.Find("carPos" + c).transform.eulerAngles;
+			zombieCar.transform.parent = streetP.transform.Find("carPos" + c).transform;
 			randomRot = UnityEngine.Random.Range(0, 360);
 			// Each model gets its own offset range along the street and its own fixed height.
 			// Models 1 and 3 shift up to 29 units either way, model 2 up to 24, model 4 up to 4,
@@ -906,16 +754,16 @@ public class StreetBuilder : MonoBehaviour
 					{
 						if (streetP.transform.rotation.y != 180)
 						{
-							zombieCarPos.x = (float)UnityEngine.Random.Range(0, 30);
+							zombieCarPos.x = UnityEngine.Random.Range(0, 30);
 						}
 						else
 						{
-							zombieCarPos.z = (float)UnityEngine.Random.Range(0, 30);
+							zombieCarPos.z = UnityEngine.Random.Range(0, 30);
 						}
 					}
 					else
 					{
-						zombieCarPos.z = (float)UnityEngine.Random.Range(0, 30);
+						zombieCarPos.z = UnityEngine.Random.Range(0, 30);
 					}
 				}
 				else
@@ -946,16 +794,16 @@ public class StreetBuilder : MonoBehaviour
 					{
 						if (streetP.transform.rotation.y != 180)
 						{
-							zombieCarPos.x = (float)UnityEngine.Random.Range(0, 25);
+							zombieCarPos.x = UnityEngine.Random.Range(0, 25);
 						}
 						else
 						{
-							zombieCarPos.z = (float)UnityEngine.Random.Range(0, 25);
+							zombieCarPos.z = UnityEngine.Random.Range(0, 25);
 						}
 					}
 					else
 					{
-						zombieCarPos.z = (float)UnityEngine.Random.Range(0, 25);
+						zombieCarPos.z = UnityEngine.Random.Range(0, 25);
 					}
 				}
 				else
@@ -986,16 +834,16 @@ public class StreetBuilder : MonoBehaviour
 					{
 						if (streetP.transform.rotation.y != 180)
 						{
-							zombieCarPos.x = (float)UnityEngine.Random.Range(0, 30);
+							zombieCarPos.x = UnityEngine.Random.Range(0, 30);
 						}
 						else
 						{
-							zombieCarPos.z = (float)UnityEngine.Random.Range(0, 30);
+							zombieCarPos.z = UnityEngine.Random.Range(0, 30);
 						}
 					}
 					else
 					{
-						zombieCarPos.z = (float)UnityEngine.Random.Range(0, 30);
+						zombieCarPos.z = UnityEngine.Random.Range(0, 30);
 					}
 				}
 				else
@@ -1026,16 +874,16 @@ public class StreetBuilder : MonoBehaviour
 					{
 						if (streetP.transform.rotation.y != 180)
 						{
-							zombieCarPos.x = (float)UnityEngine.Random.Range(0, 5);
+							zombieCarPos.x = UnityEngine.Random.Range(0, 5);
 						}
 						else
 						{
-							zombieCarPos.z = (float)UnityEngine.Random.Range(0, 5);
+							zombieCarPos.z = UnityEngine.Random.Range(0, 5);
 						}
 					}
 					else
 					{
-						zombieCarPos.z = (float)UnityEngine.Random.Range(0, 5);
+						zombieCarPos.z = UnityEngine.Random.Range(0, 5);
 					}
 				}
 				else
@@ -1066,16 +914,16 @@ public class StreetBuilder : MonoBehaviour
 					{
 						if (streetP.transform.rotation.y != 180)
 						{
-							zombieCarPos.x = (float)UnityEngine.Random.Range(0, 10);
+							zombieCarPos.x = UnityEngine.Random.Range(0, 10);
 						}
 						else
 						{
-							zombieCarPos.z = (float)UnityEngine.Random.Range(0, 10);
+							zombieCarPos.z = UnityEngine.Random.Range(0, 10);
 						}
 					}
 					else
 					{
-						zombieCarPos.z = (float)UnityEngine.Random.Range(0, 10);
+						zombieCarPos.z = UnityEngine.Random.Range(0, 10);
 					}
 				}
 				else
@@ -1106,16 +954,16 @@ public class StreetBuilder : MonoBehaviour
 					{
 						if (streetP.transform.rotation.y != 180)
 						{
-							zombieCarPos.x = (float)UnityEngine.Random.Range(0, 35);
+							zombieCarPos.x = UnityEngine.Random.Range(0, 35);
 						}
 						else
 						{
-							zombieCarPos.z = (float)UnityEngine.Random.Range(0, 35);
+							zombieCarPos.z = UnityEngine.Random.Range(0, 35);
 						}
 					}
 					else
 					{
-						zombieCarPos.z = (float)UnityEngine.Random.Range(0, 35);
+						zombieCarPos.z = UnityEngine.Random.Range(0, 35);
 					}
 				}
 				else
@@ -1184,15 +1032,14 @@ public class StreetBuilder : MonoBehaviour
 						triggerItem = (GameObject)UnityEngine.Object.Instantiate(streetItemBandage, Vector3.zero, Quaternion.identity);
 					}
 				}
-				triggerItem.transform.parent = streetP.transform.Find(RuntimeServices.op_Addition("triggerItem", c)).transform;
+				triggerItem.transform.parent = streetP.transform.Find("triggerItem" + c).transform;
 				triggerItem.transform.localPosition = Vector3.zero;
 				// The float Range includes both ends, so the marker moves up to 4.5 units across
 				// the street. The item, already at the marker's centre, moves with it.
-				float tempTemp = UnityEngine.Random.Range(-4.5f, 4.5f);
-				Vector3 tempVector = streetP.transform.Find(RuntimeServices.op_Addition("triggerItem", c)).transform.localPosition;
-				tempVector.z = tempTemp;
-				streetP.transform.Find(RuntimeServices.op_Addition("triggerItem", c)).transform.localPosition = tempVector;
-				triggerItem.transform.eulerAngles = new Vector3(0f, (float)UnityEngine.Random.Range(0, 360), 0f);
+				Vector3 tempVector = streetP.transform.Find("triggerItem" + c).transform.localPosition;
+				tempVector.z = UnityEngine.Random.Range(-4.5f, 4.5f);
+				streetP.transform.Find("triggerItem" + c).transform.localPosition = tempVector;
+				triggerItem.transform.eulerAngles = new Vector3(0f, UnityEngine.Random.Range(0, 360), 0f);
 			}
 		}
 	}

@@ -1,5 +1,3 @@
-using Boo.Lang;
-
 [System.Serializable]
 public class characterImagesMove : UnityEngine.MonoBehaviour {
     public UnityEngine.Vector2 sizeScale;
@@ -13,7 +11,7 @@ public class characterImagesMove : UnityEngine.MonoBehaviour {
     }
 
     public virtual void Awake() {
-        myGuiObj = (GUIQuadObj) (gameObject.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj);
+        myGuiObj = gameObject.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
         // Screens with an aspect ratio of 1.59 or wider shift the portrait 30 units left, once at
         // wake. For example, 1920x1080 is about 1.78, so it moves.
         if (!((float) UnityEngine.Screen.width / UnityEngine.Screen.height < 1.59)) myGuiObj.mLocation.x = myGuiObj.mLocation.x - 30;

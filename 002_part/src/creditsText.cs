@@ -1,5 +1,3 @@
-using Boo.Lang;
-
 [System.Serializable]
 public class creditsText : UnityEngine.MonoBehaviour {
     public UnityEngine.GUIText myCreditsText;
@@ -19,9 +17,9 @@ public class creditsText : UnityEngine.MonoBehaviour {
         myTheEndText.guiText.font.material.color = endColor;
         myCreditsText.pixelOffset = myCreditsPos;
         myCreditsText.text = " � Thank You For Playing Dead Strike! \n\nWhats Next? \nTry Harder Characters.\nKill More Zoombies \nCollect More Money \nTry the Game with Cheats\n\nGet a better rank & try to be the number one Zoombie Killer! ";
-        myCreditsText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(myCreditsText.text, "\n \n \n \n \n \n \n \n \n ...\n \n \n \n \n \n \n \n \n \n \n \n \n \n ... hmm still here...\n \n ... nothing to see here ...");
-        myCreditsText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(myCreditsText.text, "\n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n ok fine... CHEAT CODES:");
-        myCreditsText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(myCreditsText.text, "\n\n\n iwhanteverything: All Cheats On! All Cheats On/Off.\n\niamfast: Now, you run like hell! Run 5x faster.\n\niamgod: Your are now Untouchable! Enemies canot hit you.\n\niwhanttokill: One bullet per corpse! Instant-kill.\n\nidontreload: Infinite ammo and no reloads! Infinite ammo and no reloads.\n\niwhantmoney: You just won the lotto! Get $30,000,000.\n\niwhantweapons: Ready for the next civilian war! Get All weapons.\n\niwhantitems: Guess you don't need Eva anymore! Get All items.\n\niaminvisible: But, i can see you! Invisible mode, no one can see you!\n\n ");
+        myCreditsText.text = myCreditsText.text + "\n \n \n \n \n \n \n \n \n ...\n \n \n \n \n \n \n \n \n \n \n \n \n \n ... hmm still here...\n \n ... nothing to see here ...";
+        myCreditsText.text = myCreditsText.text + "\n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n \n ok fine... CHEAT CODES:";
+        myCreditsText.text = myCreditsText.text + "\n\n\n iwhanteverything: All Cheats On! All Cheats On/Off.\n\niamfast: Now, you run like hell! Run 5x faster.\n\niamgod: Your are now Untouchable! Enemies canot hit you.\n\niwhanttokill: One bullet per corpse! Instant-kill.\n\nidontreload: Infinite ammo and no reloads! Infinite ammo and no reloads.\n\niwhantmoney: You just won the lotto! Get $30,000,000.\n\niwhantweapons: Ready for the next civilian war! Get All weapons.\n\niwhantitems: Guess you don't need Eva anymore! Get All items.\n\niaminvisible: But, i can see you! Invisible mode, no one can see you!\n\n ";
     }
 
     public virtual void Start() {

@@ -5,7 +5,6 @@ using System.Collections.Generic; //Dictionaries
 
 using Object=UnityEngine.Object; //Avoids conflicts between different versions
 
-using Boo.Lang.Runtime;
 
 
 public class menuSetMenuLayout2 : MonoBehaviour {

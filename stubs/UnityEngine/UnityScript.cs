@@ -1,34 +1,5 @@
-// Stand-in for the Boo and UnityScript runtime that compiled UnityScript code calls: RuntimeServices' dynamic
-// addition and coercion, and UnityScript's growable Array.
-using System;
+// Stand-in for the UnityScript runtime that converted UnityScript code calls: UnityScript's growable Array.
 using System.Collections.Generic;
-
-namespace Boo.Lang
-{
-	/// <summary>
-	/// Marks the namespace that converted scripts import.
-	/// </summary>
-	internal static class BooNamespace
-	{
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		/// <summary>
-		/// UnityScript's string + anything.
-		/// </summary>
-		public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
-
-		public static object Coerce(object value, Type toType)
-		{
-			if (value == null || toType.IsInstanceOfType(value)) return value;
-			return Convert.ChangeType(value, toType);
-		}
-	}
-}
 
 namespace UnityScript.Lang
 {

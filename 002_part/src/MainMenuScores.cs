@@ -17,30 +17,24 @@ public class MainMenuScores : MonoBehaviour
 	{
 		// Offsets are negative fractions of screen size, so they scale with resolution. For
 		// example, on an 800x480 screen x is -320 and y is -288.
-		var newpos1 = (0 - Screen.width) * .4f;
 		// pixelOffset is a struct, so it is copied, changed and assigned back.
 		var p = myZBKilled.pixelOffset;
-		p.x = newpos1; myZBKilled.pixelOffset = p;
+		p.x = (0 - Screen.width) * .4f; myZBKilled.pixelOffset = p;
 		
-		var newpos2 = (0 - Screen.height) * .6f;
 		p = myZBKilled.pixelOffset;
-		p.y = newpos2; myZBKilled.pixelOffset = p;
+		p.y = (0 - Screen.height) * .6f; myZBKilled.pixelOffset = p;
 		
-		var newpos3 = (0 - Screen.width) * .2f;
 		p = myMoney.pixelOffset;
-		p.x = newpos3; myMoney.pixelOffset = p;
+		p.x = (0 - Screen.width) * .2f; myMoney.pixelOffset = p;
 		
-		var newpos4 = (0 - Screen.height) * .32f;
 		p = myMoney.pixelOffset;
-		p.y = newpos4; myMoney.pixelOffset = p;
+		p.y = (0 - Screen.height) * .32f; myMoney.pixelOffset = p;
 		
-		var newpos5 = (0 - Screen.width) * .6f;
 		p = myLevel.pixelOffset;
-		p.x = newpos5; myLevel.pixelOffset = p;
+		p.x = (0 - Screen.width) * .6f; myLevel.pixelOffset = p;
 		
-		var newpos6 = (0 - Screen.height) * .32f;
 		p = myLevel.pixelOffset;
-		p.y = newpos6; myLevel.pixelOffset = p;
+		p.y = (0 - Screen.height) * .32f; myLevel.pixelOffset = p;
 	}
 	
 	/// <summary>

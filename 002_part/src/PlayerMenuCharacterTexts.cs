@@ -16,8 +16,7 @@ public class PlayerMenuCharacterTexts : MonoBehaviour
 	
 	public Transform bioTextureSwitchTrans;
 	
-	private player playerMplayer;
-	private int tempInt;
+	private player mPlayer;
 	
 	//Used for Loading Story texture
 	private GameObject currentPBio;
@@ -47,37 +46,33 @@ public class PlayerMenuCharacterTexts : MonoBehaviour
 	{
 		// This needs a scene object named "player" with a player component, or it fails when
 		// called.
-		playerMplayer = GameObject.Find("player").GetComponent(typeof(player)) as player;
+		mPlayer = GameObject.Find("player").GetComponent(typeof(player)) as player;
 		moneyText.text = "$"+moneyExperienceRef.GetPlayerMoney()+string.Empty;
 		// Firing, stealth and healing are fixed ratings per character. Only energy is read live.
-		if(playerMplayer.GetPlayerIndex() == 1)
+		if(mPlayer.GetPlayerIndex() == 1)
 		{
-			tempInt = playerMplayer.GetPlayerEnergy();
-			energyText.text = string.Empty + tempInt + "/" + playerMplayer.GetPlayerTopEnergy();
+			energyText.text = string.Empty + mPlayer.GetPlayerEnergy() + "/" + mPlayer.GetPlayerTopEnergy();
 			firingText.text = "6/10";
 			stealthText.text = "4/10";
 			healingText.text = "4/10";
 		}
-		else if(playerMplayer.GetPlayerIndex() == 2)
+		else if(mPlayer.GetPlayerIndex() == 2)
 		{
-			tempInt = playerMplayer.GetPlayerEnergy();
-			energyText.text = string.Empty + tempInt + "/" + playerMplayer.GetPlayerTopEnergy();
+			energyText.text = string.Empty + mPlayer.GetPlayerEnergy() + "/" + mPlayer.GetPlayerTopEnergy();
 			firingText.text = "3/10";
 			stealthText.text = "9/10";
 			healingText.text = "2/10";
 		}
-		else if(playerMplayer.GetPlayerIndex() == 3)
+		else if(mPlayer.GetPlayerIndex() == 3)
 		{
-			tempInt = playerMplayer.GetPlayerEnergy();
-			energyText.text = string.Empty + tempInt + "/" + playerMplayer.GetPlayerTopEnergy();
+			energyText.text = string.Empty + mPlayer.GetPlayerEnergy() + "/" + mPlayer.GetPlayerTopEnergy();
 			firingText.text = "2/10";
 			stealthText.text = "2/10";
 			healingText.text = "10/10";
 		}
 		else
 		{
-			tempInt = playerMplayer.GetPlayerEnergy();
-			energyText.text = string.Empty + tempInt + "/" + playerMplayer.GetPlayerTopEnergy();
+			energyText.text = string.Empty + mPlayer.GetPlayerEnergy() + "/" + mPlayer.GetPlayerTopEnergy();
 			firingText.text = "9/10";
 			stealthText.text = "3/10";
 			healingText.text = "2/10";

@@ -51,8 +51,6 @@ public class SmoothFollow : MonoBehaviour
     // Update is called once per frame
     void LateUpdate ()
     {
-        bool bTrue = true;
-
         // Nothing happens until the delayed lookup in Start has set the target.
         if (!target) 
         {
@@ -83,10 +81,9 @@ public class SmoothFollow : MonoBehaviour
         cachedTransform.position -= currentRotation * Vector3.forward * distance; //addition of distance
 
         // Set the height of the camera
-		float distanceToCamTarget = currentHeight; 
 		
 		// position returns a copy, so it is edited and assigned back.
-		Vector3 adjustCamHeight = cachedTransform.position; adjustCamHeight.y =  distanceToCamTarget; 
+		Vector3 adjustCamHeight = cachedTransform.position; adjustCamHeight.y = currentHeight;
 		cachedTransform.position = adjustCamHeight;
 
         // Always look at the target
@@ -97,7 +94,7 @@ public class SmoothFollow : MonoBehaviour
         // inspector value.
         if (collides)
 		{
-            if (collidesFollow == bTrue)
+            if (collidesFollow)
                 rotationDamping = 10.0f;
             else
                 rotationDamping = 5.0f;

@@ -29,10 +29,10 @@ public class noGoBackWall : MonoBehaviour {
 
 	public void OnTriggerEnter (Collider other){
 			// Only the object named player toggles the warning, shown inside and hidden on exit.
-			if(((other.gameObject) as GameObject).name == "player"){this.textObject.active = true;}
+			if(other.gameObject.name == "player"){this.textObject.active = true;}
 	}
 	public void OnTriggerExit (Collider other){
-			if(((other.gameObject) as GameObject).name == "player"){this.textObject.active = false;}
+			if(other.gameObject.name == "player"){this.textObject.active = false;}
 	}
 	
 	

@@ -30,11 +30,10 @@ public class shadow : MonoBehaviour
 		// Unity reports a destroyed owner as false, so the shadow stops following it.
 		if (myParentTransform){
 			myTransform.position = myParentTransform.position;
-			var y01 = 0.8f;
-			var _pos01 = myTransform.position;
+			var pos = myTransform.position;
 			// Keeps the shadow at a fixed height of 0.8.
-			_pos01.y = y01;
-			myTransform.position = _pos01;
+			pos.y = 0.8f;
+			myTransform.position = pos;
 		}
 	}
 	

@@ -13,7 +13,6 @@ public class weapon : MonoBehaviour
 	
 	public virtual void Start ()
 	{
-		var player01 = GameObject.Find("player");
 		// The weapon is identified by its GameObject name.
 		if (name == "9mmP"){
 			

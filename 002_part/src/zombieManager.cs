@@ -177,10 +177,9 @@ return zombieBigFight;
 
 public void PickInactiveZombie(){
 
-		bool isTrue = true;
 		// The alert is one-shot. Every zombie is told once, and the flag is cleared on each tick
 		// whether or not it was set.
-		if(zombieAlertThemAll == isTrue){// this is a dumb work around for a dumb bug
+		if(zombieAlertThemAll){// this is a dumb work around for a dumb bug
 		
 
 			index = 0;
@@ -208,12 +207,11 @@ zombieKilled += value;
 }
 
 public void LoadZombieManagerStates(){
-				bool isTrue = true;
 				// Load playerprefs
 				bossKilledCounted = bossKilled = PlayerPrefs.GetInt("bossKilled");
 				zombieKilledCounted = zombieKilled = PlayerPrefs.GetInt("zombieKilled");
 				// Without a saved level index, levelIndex stays 1 and isDay stays true.
-				if(PlayerPrefs.HasKey("Level Index") == isTrue){
+				if(PlayerPrefs.HasKey("Level Index")){
 				levelIndex = PlayerPrefs.GetInt("Level Index");
 				levelIndexF = (levelIndex*0.5f);
 				levelIndexI = (int)(levelIndex*0.5f);

@@ -20,10 +20,10 @@ public class OnlyDisplayOnMobile : MonoBehaviour
 			foreach(Renderer g in renderers)
 				Debug.Log("   Disabled");
 		}
-		var renderers2 = gameObject.GetComponentsInChildren(typeof(GUIText));
-		if (null != renderers2)
+		var guiTexts = gameObject.GetComponentsInChildren(typeof(GUIText));
+		if (null != guiTexts)
 		{
-			foreach(GUIText g in renderers2)
+			foreach(GUIText g in guiTexts)
 				Debug.Log("   Disabled");
 		}
 	}

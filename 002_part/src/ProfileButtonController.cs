@@ -144,11 +144,11 @@ public class ProfileButtonController : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI ()
 	{
-		var nameTextWidth = Screen.width;
-		var nameTextHeight = Screen.height;
-		newNameText = GUI.TextArea(new Rect(nameTextWidth*.31f, nameTextHeight*.25f, nameTextWidth*.5f, nameTextWidth*.06f), newNameText);
-		newEmailText = GUI.TextArea(new Rect(nameTextWidth*.31f, nameTextHeight*.4f, nameTextWidth*.5f, nameTextWidth*.06f), newEmailText);
-		newZipText = GUI.TextArea(new Rect(nameTextWidth*.31f, nameTextHeight*.56f, nameTextWidth*.5f, nameTextWidth*.06f), newZipText);
+		var screenWidth = Screen.width;
+		var screenHeight = Screen.height;
+		newNameText = GUI.TextArea(new Rect(screenWidth*.31f, screenHeight*.25f, screenWidth*.5f, screenWidth*.06f), newNameText);
+		newEmailText = GUI.TextArea(new Rect(screenWidth*.31f, screenHeight*.4f, screenWidth*.5f, screenWidth*.06f), newEmailText);
+		newZipText = GUI.TextArea(new Rect(screenWidth*.31f, screenHeight*.56f, screenWidth*.5f, screenWidth*.06f), newZipText);
 		
 		// The labels are repositioned every GUI pass, which overrides the offset set in Awake for
 		// 480-wide screens.

@@ -10,9 +10,9 @@ public class RenderSettingsMenuChange : MonoBehaviour
 	private float fogG;
 	private float fogB;
 	
-	private float ambienR;
-	private float ambienG;
-	private float ambienB;
+	private float ambientR;
+	private float ambientG;
+	private float ambientB;
 	
 	/// <summary>
 	/// This must run before SetRenderSettings, or RestoreRenderSettings puts back zeros (black).
@@ -23,9 +23,9 @@ public class RenderSettingsMenuChange : MonoBehaviour
 		fogG = RenderSettings.fogColor.g;
 		fogB = RenderSettings.fogColor.b;
 		
-		ambienR = RenderSettings.ambientLight.r;
-		ambienG = RenderSettings.ambientLight.g;
-		ambienB = RenderSettings.ambientLight.b;
+		ambientR = RenderSettings.ambientLight.r;
+		ambientG = RenderSettings.ambientLight.g;
+		ambientB = RenderSettings.ambientLight.b;
 	}
 	
 	public virtual void SetRenderSettings ()
@@ -59,9 +59,9 @@ public class RenderSettingsMenuChange : MonoBehaviour
 		RenderSettings.fogColor = fogColor;
 		
 		var ambientLight = RenderSettings.ambientLight;
-		ambientLight.r = ambienR;
-		ambientLight.g = ambienG;
-		ambientLight.b = ambienB;
+		ambientLight.r = ambientR;
+		ambientLight.g = ambientG;
+		ambientLight.b = ambientB;
 		RenderSettings.ambientLight = ambientLight;
 	}
 }

@@ -6,12 +6,12 @@ using System.Collections.Generic; //Dictionaries
 using Object=UnityEngine.Object; //Avoids conflicts between different versions
 
 public class gamePlayDPadStick : MonoBehaviour {
-	private GUIQuadObj myGuiTexture;		
+	private GUIQuadObj myGuiObj;		
 
 	public void Awake(){
         // GUIQuadObj is looked up in Awake so it is cached before any Start runs; it stays null if
         // absent.
-        this.myGuiTexture = this.gameObject.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
+        this.myGuiObj = this.gameObject.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
 	}
     
 	// Use this for initialization

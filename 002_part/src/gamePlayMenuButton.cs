@@ -7,20 +7,20 @@ using Object=UnityEngine.Object; //Avoids conflicts between different versions
 
 
 public class gamePlayMenuButton : MonoBehaviour {
-	private GUIQuadObj myGuiTexture;
+	private GUIQuadObj myGuiObj;
 	 
 	
 	// Use this for initialization
     public void Awake(){
-        this.myGuiTexture = this.gameObject.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
+        this.myGuiObj = this.gameObject.GetComponent(typeof(GUIQuadObj)) as GUIQuadObj;
     	
         // Horizontal place follows screen width, e.g. 480 px wide puts it at 33.6; a missing
         // GUIQuadObj throws here.
-        this.myGuiTexture.mLocation.x = Screen.width * .07f;
+        this.myGuiObj.mLocation.x = Screen.width * .07f;
         
         // Shrinks the quad to 45 percent on both axes.
-        this.myGuiTexture.mScale.x = .45f;
-        this.myGuiTexture.mScale.y = .45f;
+        this.myGuiObj.mScale.x = .45f;
+        this.myGuiObj.mScale.y = .45f;
     }
 
     public void Start (){

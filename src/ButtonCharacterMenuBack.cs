@@ -147,10 +147,10 @@ public class ButtonCharacterMenuBack : MonoBehaviour
 		this.isActive = mVal;
 	}
 
-	public void AvoidAllowPress(float tmp)
+	public void AvoidAllowPress(float waitTime)
 	{
 		this.allowPress = false;
-		base.StartCoroutine(this.CustomWait(tmp));
+		base.StartCoroutine(this.CustomWait(waitTime));
 	}
 
 	private IEnumerator CustomWait(float waitTime)

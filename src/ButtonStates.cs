@@ -142,13 +142,13 @@ public class ButtonStates : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Blocks presses for tmp seconds. Overlapping calls each start a timer, and the first one to
+	/// Blocks presses for waitTime seconds. Overlapping calls each start a timer, and the first one to
 	/// finish turns presses back on.
 	/// </summary>
-	public void AvoidAllowPress(float tmp)
+	public void AvoidAllowPress(float waitTime)
 	{
 		this.allowPress = false;
-		base.StartCoroutine(this.CustomWait(tmp));
+		base.StartCoroutine(this.CustomWait(waitTime));
 	}
 
 	private IEnumerator CustomWait(float waitTime)

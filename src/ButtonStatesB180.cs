@@ -87,10 +87,10 @@ public class ButtonStatesB180 : MonoBehaviour
 		this.allowPress = mVal;
 	}
 
-	public void AvoidAllowPress(float tmp)
+	public void AvoidAllowPress(float waitTime)
 	{
 		this.allowPress = false;
-		base.StartCoroutine(this.CustomWait(tmp));
+		base.StartCoroutine(this.CustomWait(waitTime));
 	}
 
 	private IEnumerator CustomWait(float waitTime)
